@@ -1,0 +1,10 @@
+namespace GameDataEditor
+{
+    public interface IGDEPropertyWeather
+    {
+        /// <summary>
+        /// The weather is stored as an int code, and its meaning lies with whatever reads it.
+        /// </summary>
+        int weather{get;set;}
+    }
+}
