@@ -30,7 +30,7 @@ public class AdditionResultReward : MonoBehaviour
         ResultInfoDetail.ShowInfo(normalInfoDetail, infoType, label);
     }
 
-    public void ShowInfo(ResultInfoDetailType infoType, int countValue, float ratioValue)
+    public void ShowInfo(ResultInfoDetailType infoType, int countValue, float ratioValue = 1)
     {
         // With the number animation on, the right side shows plain values; otherwise it shows them
         // times additionMulti+1, e.g. a multi of 1 shows double.

@@ -3,6 +3,7 @@ using UnityEngine;
 public enum CameraMotionType {
 	Axle3LerpMode = 0,
 	AxleSingleLerpMode = 1,
+	Free = Axle3LerpMode,
 }
 
 /// <summary>

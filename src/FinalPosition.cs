@@ -48,6 +48,9 @@ public class FinalPosition : MonoBehaviour
         ColorTime3,//加时器3
         ColorTime4,//加时器4
         ColorTime5,//加时器5
+        shop_key,
+        shop_gold,
+        shop_cash,
     }
 
 

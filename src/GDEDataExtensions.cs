@@ -5,7 +5,7 @@ using GameDataEditor;
 /// <summary>
 /// Static helpers over the data store. The manager is initialized on first use.
 /// </summary>
-public class GDEDataExtensions : MonoBehaviour
+public static class GDEDataExtensions
 {
     #region Manager methods
 
@@ -45,7 +45,7 @@ public class GDEDataExtensions : MonoBehaviour
         var dataDictionary = GetDataDictionary();
         return dataDictionary.TryGetCustom(key, out value);   
     }
-    public static T TryGetCustom<T>(string key) where T : IGDEData, new()
+    public static T TryGetCustom<T>(this string key) where T : IGDEData, new()
     {
         // The overloads that return T give null when nothing matches.
         T value = null;
@@ -178,7 +178,7 @@ public class GDEDataExtensions : MonoBehaviour
     /// <param name="list">List.</param>
     /// <param name="data">Data.</param>
     /// <typeparam name="T">The 1st type parameter.</typeparam>
-    public static int GetElementIndex<T>(List<T> list, T data) where T : IGDEData, new()
+    public static int GetElementIndex<T>(this List<T> list, T data) where T : IGDEData, new()
     {
         // Null data, or data without a key, searches for an empty key, which logs an error and
         // returns -1.
@@ -236,7 +236,7 @@ public class GDEDataExtensions : MonoBehaviour
     /// <c>false</c>
     /// <param name="value">Value.</param>
     /// <typeparam name="T">The 1st type parameter.</typeparam>
-    public static bool IsNullOrEmpty<T>(T value) where T : IGDEData, new()
+    public static bool IsNullOrEmpty<T>(this T value) where T : IGDEData, new()
     {
         // A record whose Key is null or empty also counts as empty.
         return value == null || string.IsNullOrEmpty(value.Key) ? true : false;
@@ -247,7 +247,7 @@ public class GDEDataExtensions : MonoBehaviour
     /// </summary>
     /// <returns>The key.</returns>
     /// <param name="key">Key.</param>
-    public static bool ExistKey(string key)
+    public static bool ExistKey(this string key)
     {
         var temp = GetDataDictionary().ContainsKey(key);
 

@@ -5,6 +5,12 @@ using UnityEngine;
 /// </summary>
 public class GoodsClasses : MonoBehaviour
 {
+    public static class ItemType
+    {
+        public const items box = items.box;
+        public const items item = items.item;
+    }
+
     public items item;
     public GameObject[] objs;
     // Use this for initialization

@@ -102,7 +102,7 @@ public class Main : MonoBehaviour
 			return (isGoldMoney ? Main.Sington().GetUserData().gold : Main.Sington().GetUserData().money) >= count;
 	}
 
-	public static void EarnMoney(int count, bool playSoundEffect, bool isGoldMoney, bool isTokenKey)
+	public static void EarnMoney(int count, bool playSoundEffect = true, bool isGoldMoney = false, bool isTokenKey = false)
 	{
 		AdjustMoney(count, playSoundEffect, isGoldMoney, isTokenKey);
 	}

@@ -20,6 +20,9 @@ public sealed partial class SRResources {
 			});
 		}
 
+		static IList<IResource> __ts_internal_resources;
+		static IList<IResource> __ts_internal_recursiveLookupCache;
+
 		/// <summary>
 		/// The private constructor keeps the class from being instantiated; it only groups static
 		/// lookups.

@@ -4,16 +4,6 @@ using DG.Tweening;
 using milaTor.Widget;
 using Extensity.ColorKit;
 /// <summary>
-/// 摄像机的UpdateType类型
-/// </summary>
-public enum SmoothFollowUpdateType
-{
-    Update,
-    LateUpdate,
-    FixedUpdate,
-}
-
-/// <summary>
 /// 跟随摄像机的数据结构
 /// </summary>
 [System.Serializable]

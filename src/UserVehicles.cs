@@ -182,7 +182,7 @@ public class UserVehicles : MonoBehaviour {
     /// <summary>
     /// Hands control from the current car to target; passing null only releases the current car.
     /// </summary>
-    public void ChangeVehicle(GameObject target, Action callBack) {
+    public void ChangeVehicle(GameObject target, Action callBack = null) {
         if (nowUserCar != null) {
 
             nowUserCar.transform.GetComponent<VehicleMachineCtrl>().ChangeToCanControl(false);
@@ -217,7 +217,7 @@ public class UserVehicles : MonoBehaviour {
     /// Matches by substring, so the first vehicle whose name contains name wins; no call happens if
     /// nothing matches.
     /// </summary>
-    public void ChangeVehicleByName(string name, Action callBack) {
+    public void ChangeVehicleByName(string name, Action callBack = null) {
         for (int i = 0; i < vehicles.Count; i++) {
 
             if (vehicles[i].name.Contains(name)) {
@@ -298,7 +298,7 @@ public class UserVehicles : MonoBehaviour {
         return CurrentController;
     }
 
-    public VehicleMachineCtrl GetNearestUserCrane(Transform from, Action callBack) {
+    public VehicleMachineCtrl GetNearestUserCrane(Transform from, Action callBack = null) {
 
         if (userCrane.Count == 0) {
             return null;

@@ -154,7 +154,7 @@ public class VehicleMachineCtrl : MonoBehaviour {
     /// Kinematic during the teleport so physics does not fight the move; WheelColliderReset then
     /// turns it non-kinematic again.
     /// </summary>
-    public void SetPosition(Transform _transform,Action callBack)
+    public void SetPosition(Transform _transform,Action callBack = null)
     {
         rigidbody.isKinematic = true;
         transform.position = _transform.position;

@@ -1,0 +1,5 @@
+// Stand-in for SRF (namespace SRF): src only imports the namespace.
+namespace SRF
+{
+    public static class SRFGameObjectExtensions { }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+    /// <summary>Each test starts a fresh player with its own PlayerPrefs folder, and collects the errors the game logs.</summary>
+    public abstract class GameTest : IDisposable
+    {
+        protected readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
+        protected readonly List<string> Errors = new List<string>();
+
+        protected GameTest()
+        {
+            Debug.unityLogger.logEnabled = false;
+            Player.Reset(DataPath);
+            Application.logMessageReceived += OnLog;
+        }
+
+        void OnLog(string message, string stack, LogType type)
+        {
+            if (type == LogType.Exception || type == LogType.Error) Errors.Add(type + ": " + message + "\n" + stack);
+        }
+
+        /// <summary>Closes the player as at the end of a run and opens it again on the same saved data.</summary>
+        protected void Restart()
+        {
+            Player.Quit();
+            Player.Reset(DataPath);
+        }
+
+        public void Dispose()
+        {
+            Application.logMessageReceived -= OnLog;
+            try { Directory.Delete(DataPath, true); } catch (IOException) { }
+        }
+    }
+}
