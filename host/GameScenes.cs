@@ -3,12 +3,13 @@ using UnityEngine;
 
 namespace Host
 {
-    public static class GameScenes
+    public static partial class GameScenes
     {
-        /// <summary>Registers every scene of the build with the player.</summary>
+        /// <summary>Registers every scene of the build, and the prefabs the game loads, with the player.</summary>
         public static void Register()
         {
             foreach (var scene in SRScenes.All) Player.RegisterScene(scene.name, scene.index, Builder(scene.name));
+            RegisterPrefabs();
         }
 
         static System.Action Builder(string scene)
@@ -16,14 +17,52 @@ namespace Host
             switch (scene)
             {
                 case "Spalsh_CG": return SplashCg;
+                case "Loading": return Loading;
+                case "CraneCity": return CraneCity;
+                case "Garage": return Garage;
+                case "ingame": return Ingame;
                 default: return null;
             }
         }
 
-        /// <summary>The first scene: the cover.</summary>
-        public static void SplashCg()
+        /// <summary>The garage: cars, shop, top bar, daily bonus, achievements, mode and level select.</summary>
+        public static void Garage()
         {
-            new GameObject("Cover").AddComponent<Cover>();
+            GarageCore();
+            GarageTopBar();
+            GarageShop();
+            GarageModes();
         }
+
+        /// <summary>The level being played: rules, HUD, vehicles and cameras.</summary>
+        public static void Ingame()
+        {
+            IngameCore();
+            IngameVehicles();
+        }
+
+        /// <summary>The prefabs that WidgetManager and Resources.Load ask for.</summary>
+        public static void RegisterPrefabs()
+        {
+            StartPrefabs();
+            TopBarPrefabs();
+            ShopPrefabs();
+            ModePrefabs();
+            IngamePrefabs();
+            VehiclePrefabs();
+        }
+
+        static partial void GarageCore();
+        static partial void GarageTopBar();
+        static partial void GarageShop();
+        static partial void GarageModes();
+        static partial void IngameCore();
+        static partial void IngameVehicles();
+        static partial void StartPrefabs();
+        static partial void TopBarPrefabs();
+        static partial void ShopPrefabs();
+        static partial void ModePrefabs();
+        static partial void IngamePrefabs();
+        static partial void VehiclePrefabs();
     }
 }
