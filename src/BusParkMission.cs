@@ -31,7 +31,7 @@ public class BusParkMission : MonoBehaviour
         info = obj.GetComponent<BusRoadInfo>();
         // The first passenger leaves at once and each next one 2 seconds later.
         list[nowindex].WalkToTarget(info.list);
-        UITween.ShowTween("OpenBusDoor");
+        UITween.HideTween("OpenBusDoor");
         Invoke("NextPeople", 2);
         // Scaling to zero hides the stop marker but keeps it running so Update can finish the
         // mission.
@@ -65,7 +65,7 @@ public class BusParkMission : MonoBehaviour
         // Destroys the parent, so this object must have one; Destroy takes effect at the end of
         // the frame, so the lines below still run.
         Destroy(transform.parent.gameObject);
-        UITween.HideTween("OpenBusDoor2");
+        UITween.ShowTween("OpenBusDoor");
         NotificationCenter.DefaultCenter.PostNotification(this, "BusPeopleGoInOver");
     }
 }

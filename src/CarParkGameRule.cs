@@ -95,7 +95,7 @@ public class CarParkGameRule : MonoBehaviour
     public ForkliftBox GetTargetForkliftBox()
     {
         VehicleMachineCtrl forkliftCtrl = UserVehicles.GetSington().vehicleMachineCtrl;
-        ForkliftMachineCtrl car = (forkliftCtrl == null) ? null : (ForkliftMachineCtrl) forkliftCtrl;
+        ForkliftMachineCtrl car = (forkliftCtrl == null) ? null : forkliftCtrl as ForkliftMachineCtrl;
         if (car == null || car.forkliftControl == null)
         {
             return null;
@@ -810,8 +810,6 @@ public class CarParkGameRule : MonoBehaviour
         // Time bonus uses whole seconds: 42.7 s left with exmoney 5 and 1 new star at money 100
         // gives 42*5 + 100 = 310. Only stars beyond the previous best are paid.
         var totalBonus = (int)((int)time * levelData.exmoney) + getnewstart * levelData.money;
-        // Stores this run's star count even when lower than the previous best.
-        levelData.nowStars = stars;
         Main.EarnMoney(totalBonus, false);
         if (levelData.isCompleted && !levelData.hadRewarded && levelData.levelRewardItems.Count > 0)
         {

@@ -38,6 +38,7 @@ public class CargoBoxMissionNode : MissionNode
 		if(containerArea == null)
 		{
 			ContainArea =  transform.FindChild("ContainArea").gameObject;
+			containerArea = ContainArea.GetComponent<ContainerArea>();
 		}
 		containerArea.gameObject.SetActive(false);
 	}

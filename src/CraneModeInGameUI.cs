@@ -17,6 +17,7 @@ public class CraneModeInGameUI:ModeInGameUI {
 	public bool haveCompleted;
 	// Use this for initialization
 	public new void Start () {
+		haveCompleted=CarParkGameRule.single.levelData.isCompleted;
 		StartCoroutine(FreshTimeUpdate());
 	}
 
@@ -68,9 +69,6 @@ public class CraneModeInGameUI:ModeInGameUI {
 
 	public override void OpenWin()
 	{
-		// isCompleted is read right before it is read again, so the "new collection" label shows
-		// only if the value changes between the two reads.
-		haveCompleted=CarParkGameRule.single.levelData.isCompleted;
 		// The icon is loaded by name from Resources under Icon/CraneModeLevelIcon using the
 		// level's viewPath.
 		collectionImage.sprite=Resources.Load<Sprite>("Icon/CraneModeLevelIcon/"+CarParkGameRule.single.levelData.viewPath);

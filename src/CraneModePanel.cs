@@ -21,6 +21,7 @@ public class CraneModePanel : ModePanelBase
     public Button rightButton;
     public bool isLock = true;
     public int price = 1;
+    GDEModeDataData modeData;
 
 
     protected override void Awake()
@@ -34,6 +35,7 @@ public class CraneModePanel : ModePanelBase
 
     public void UpdateData(GDEModeDataData modeData)
     {
+        this.modeData = modeData;
         modeNameText.text = modeData.modeName_Show;
         SetLock(!modeData.isunlock);
         price = modeData.money;
@@ -108,9 +110,7 @@ public class CraneModePanel : ModePanelBase
         if (Main.Sington().GetUserData().gold >= price)
         {
             Main.Sington().GetUserData().gold -= price;
-            // The unlock flag is set on whichever mode is current, not on a mode held by this
-            // panel.
-            Main.Sington().GetNowModeData().isunlock = true;
+            (modeData ?? Main.Sington().GetNowModeData()).isunlock = true;
             isLock = false;
             SetLock(false);
 

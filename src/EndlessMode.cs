@@ -18,6 +18,7 @@ public class EndlessMode : ModePanelBase
 
     public bool isLock = true;
     public int price = 1;
+    GDEModeDataData modeData;
 
 
     protected override void Awake()
@@ -31,6 +32,7 @@ public class EndlessMode : ModePanelBase
 
     public void UpdateData(GDEModeDataData modeData)
     {
+        this.modeData = modeData;
         // Big mode icon is loaded by name; a missing file leaves the sprite null.
         bgImage.sprite = Resources.Load<Sprite>("Icon/ModeIcon_Big/" + modeData.icon);
         modeNameText.text = modeData.modeName_Show;
@@ -79,8 +81,7 @@ public class EndlessMode : ModePanelBase
         if (Main.Sington().GetUserData().gold >= price)
         {
             Main.Sington().GetUserData().gold -= price;
-            // Unlocks the current mode, which must be this endless mode when the card is shown.
-            Main.Sington().GetNowModeData().isunlock = true;
+            (modeData ?? Main.Sington().GetNowModeData()).isunlock = true;
             isLock = false;
             SetLock(false);
 

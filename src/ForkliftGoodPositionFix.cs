@@ -98,7 +98,7 @@ public class ForkliftGoodPositionFix : MonoBehaviour
             {
                 forkliftMode = FindObjectOfType<ForkliftMode>();
             }
-            if (forkliftMode != null)
+            if (forkliftMode != null && forkliftBox != null)
             {
                 // The id of the box kept from the last store is needed here, so forkliftBox is
                 // cleared only afterwards.

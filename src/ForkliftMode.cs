@@ -49,9 +49,14 @@ public class ForkliftMode : MissionNode
 		for(int i=0;i<this.forkliftModeInGameUI.colors.Length;i++)
 		{
 			this.forkliftModeInGameUI.colors[i].text = forkliftBoxAreas[i].boxNumber.ToString();
-			// Only the local array changes here; the AchievementManager fields keep their values.
 			forkliftModeColorBoxNumbers[i] =  forkliftBoxAreas[i].boxNumber;
 		}
+		AchievementManager manager = AchievementManager.GetSington();
+		manager.forkLiftModeColorBoxNumber1 = (int)forkliftModeColorBoxNumbers[0];
+		manager.forkLiftModeColorBoxNumber2 = (int)forkliftModeColorBoxNumbers[1];
+		manager.forkLiftModeColorBoxNumber3 = (int)forkliftModeColorBoxNumbers[2];
+		manager.forkLiftModeColorBoxNumber4 = (int)forkliftModeColorBoxNumbers[3];
+		manager.forkLiftModeColorBoxNumber5 = (int)forkliftModeColorBoxNumbers[4];
 		this.UpdataBoxReaminTime();
 		AchievementManager.GetSington().forkLiftModeAllBoxNumber = CarParkGameRule.single.ingameMission.completeMissionNumber;
 	}

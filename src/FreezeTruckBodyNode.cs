@@ -34,7 +34,7 @@ public class FreezeTruckBodyNode : MissionNode
 			UserVehicles.GetSington().userTruckBody[0].GetComponent<VehicleMachineCtrl>().SetFreesed(null,true);
 		}else
 		{
-			UserVehicles.GetSington().userTruckBody[0].GetComponent<VehicleMachineCtrl>().SetFreesed();
+			UserVehicles.GetSington().userTruckBody[0].GetComponent<VehicleMachineCtrl>().SetFreesed(null,false);
 		}
 	}
 

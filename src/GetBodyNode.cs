@@ -94,6 +94,9 @@ public class GetBodyNode : MissionNode
         }
         // Throws if no car is active at completion.
         UserVehicles.GetSington().nowUserCar.GetComponent<VehicleMachineCtrl>().ChangeCameraFar(true);
+        PartyBus partyBus = UserVehicles.GetSington().nowUserCar.GetComponent<PartyBus>();
+        partyBus.nowConnetBody = UserVehicles.GetSington().GetNearestDoubleTruckBody(parkAre.transform).gameObject;
+        partyBus.nowConnetBody.GetComponent<VehicleMachineCtrl>().SetFreesed(partyBus.transform, true, false);
         Close();
         base.MissionComplete();
     }

@@ -90,6 +90,7 @@ public class LevelSelect : MonoBehaviour {
 		NotificationCenter.DefaultCenter.AddObserver(this, "FreshTaskText");
 		NotificationCenter.DefaultCenter.AddObserver(this, "InitLevels");
         NotificationCenter.DefaultCenter.AddObserver(this, "VehicleUnlockFreshSelectGroup");
+        InitLevels();
 	}
 
     [ContextMenu("InitLevels")]
@@ -247,7 +248,7 @@ public class LevelSelect : MonoBehaviour {
 	public void FreshTaskText()
 	{
 		// Weather values start at 1, so 1 maps to the first sprite.
-		wetherImage.sprite = wetherSprites[Main.Sington().GetNowLevelData(Main.Sington().GetUserData().nowlevel).weather - 1];
+		wetherImage.sprite = wetherSprites[Main.Sington().GetNowLevelData(Main.Sington().GetNowModeData().nowlevel).weather - 1];
 	}
 
 	public void Back()

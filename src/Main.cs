@@ -15,9 +15,7 @@ public class Main : MonoBehaviour
     public GDELevelDataData GetNowLevelData(int levelIndex)
     {
 		GDELevelDataData data;
-		// Looks up the key "level" plus the index; for example, 3 gives "level3". Returns null if
-		// there is no match.
-		GDEDataExtensions.TryGetCustom ("level" + levelIndex,  out data);
+		GDEDataExtensions.TryGetCustom (GetNowModeLevelKey(levelIndex),  out data);
         return data;
     }
 
@@ -89,7 +87,7 @@ public class Main : MonoBehaviour
 
 	public static bool CheckEnoughtMoney(GDEUnLockItemData item, bool isGoldMoney, bool isTokenKey)
 	{
-		return CheckEnoughtMoney(isGoldMoney ? item.gold : item.coin, isGoldMoney, isTokenKey);
+		return CheckEnoughtMoney(isTokenKey ? item.tokenKey : isGoldMoney ? item.gold : item.coin, isGoldMoney, isTokenKey);
 	}
 
 	public static bool CheckEnoughtMoney(int count, bool isGoldMoney, bool isTokenKey)
@@ -109,7 +107,7 @@ public class Main : MonoBehaviour
 
 	public static bool PayMoeny(GDEUnLockItemData item, bool playSoundEffect, bool isGoldMoney, bool isTokenKey)
 	{
-		bool paid = PayMoeny(isGoldMoney ? item.gold : item.coin, playSoundEffect, isGoldMoney, isTokenKey);
+		bool paid = PayMoeny(isTokenKey ? item.tokenKey : isGoldMoney ? item.gold : item.coin, playSoundEffect, isGoldMoney, isTokenKey);
 		return paid;
 	}
 

@@ -147,8 +147,7 @@ public class ModeInfo : MonoBehaviour
     public int NowStarNumber()
     {
         int starNumber = 0;
-        // Adds the stars of levels 0 to 64; a level count other than 65 must be reflected here.
-        for (int i = 0; i < 65; i++)
+        for (int i = 1; Main.Sington().GetNowLevelData(i) != null; i++)
         {
             starNumber += Main.Sington().GetNowLevelData(i).nowStars;
         }

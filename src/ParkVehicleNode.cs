@@ -58,7 +58,7 @@ public class ParkVehicleNode : MissionNode {
         parckAre.forceParkOK = forceParkOK;
         parkOKEvent.isOnTruck = isOnTruck;
         parkOKEvent.isOnPlane = isOnPlane;
-        parkOKEvent.isOnPlane = isOnPlane;
+        parkOKEvent.isOnGround = isOnGround;
 
         if(isOnTruck){
             // Reparenting is delayed 0.1 s, so the nearest truck or plane is looked up a moment

@@ -61,6 +61,7 @@ public class RandomRingAdder : MonoBehaviour {
 		while (length < distance&&safeMaxTime<200) {
 			length += Vector3.Distance (nextSegment.transform.position, GetNextSegment(nextSegment).transform.position);
 			nextSegment = GetNextSegment (nextSegment);
+			safeMaxTime++;
 		}
 		
 		// Target and the callback change only when the full distance was covered.

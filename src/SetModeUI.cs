@@ -23,8 +23,8 @@ public class SetModeUI : MonoBehaviour
     }
 
     /// <summary>
-    /// Crane objects are always hidden first. Mode1 hides painting. Mode5 hides painting and wheels
-    /// and shows the single car upgrade. Other keys leave the buttons in their scene state.
+    /// Crane objects are always hidden first. Mode_StoryLine hides painting. Mode_Plane hides painting
+    /// and wheels and shows the single car upgrade. Other keys leave the buttons in their scene state.
     /// </summary>
     public void SetMode()
     {
@@ -34,21 +34,21 @@ public class SetModeUI : MonoBehaviour
         }
         switch (Main.Sington().GetNowModeData().Key)
         {
-            case "Mode1":
+            case "Mode_StoryLine":
                 paintButton.SetActive(false);
                 break;
-            case "Mode2":
+            case "Mode_SmallCar":
                 break;
-            case "Mode3":
+            case "Mode_Truck":
                 break;
-            case "Mode4":
+            case "Mode_ForkliftLevel":
                 break;
-            case "Mode5":
+            case "Mode_Plane":
                 paintButton.SetActive(false);
                 wheelButton.SetActive(false);
                 SetOnlyOneCarUIState();
                 break;
-            case "Mode6":
+            case "Mode_ForkliftChallenge":
                 break;
             default:
                 break;

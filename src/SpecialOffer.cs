@@ -297,6 +297,11 @@ public class SpecialOfferScroll : AnalyticsEvent {
 	// Use this for initialization
 	void Start () {
 		specialOfferList = GDEDataExtensions.GetDataList<GameDataEditor.GDESpecialOfferData>();
+		if(GetNextAvailableData(preShowOffrerIndex) == null){
+			ToggleSpecialOfferTimer(false);
+			enabled = false;
+			return;
+		}
 		// hasInit is static, so only the first Start in a run starts a fresh showing phase. Later
 		// loads restore the saved deadline.
 		if(!hasInit){
@@ -317,8 +322,6 @@ public class SpecialOfferScroll : AnalyticsEvent {
 				ToggleShowingAndWaiting(inShowingTimer ,false);
 			}
 		}
-		// This passes currentOffsetData to SetTargetOfferData, which dereferences it. A null
-		// result from GetNextAvailableData would throw here.
 		SetTargetOfferData(currentOffsetData, true);
 		NotificationCenter.DefaultCenter.AddObserver(this, "PurchaseRewardEvent");
 	}
@@ -408,7 +411,14 @@ public class SpecialOfferScroll : AnalyticsEvent {
 	/// waiting phase starts.
 	/// </summary>
 	public void ChangeToNextOfferData(bool normalScrollTime){
-		SetTargetOfferData(GetNextAvailableData(preShowOffrerIndex), normalScrollTime);
+		GameDataEditor.GDESpecialOfferData offer = GetNextAvailableData(preShowOffrerIndex);
+		if(offer == null){
+			ToggleSpecialOfferTimer(false);
+			hideSpecialOfferItems(true);
+			enabled = false;
+			return;
+		}
+		SetTargetOfferData(offer, normalScrollTime);
 		if(!normalScrollTime){
 			ToggleShowingAndWaiting(false);
 		}

@@ -72,8 +72,12 @@ public class TopButtonsRedPointCheck : MonoBehaviour {
 		if (freshLeftTime >= 0) {
 			freshLeftTime -= Time.deltaTime;
 
-			if(freshLeftTime<=0)
+			if(freshLeftTime<=0){
 				FreshCheckState();
+				settingButton.SetLight(CheckSetting());
+				dailyButton.SetLight(CheckDailySign());
+				achievementButton.SetLight(CheckAchievement());
+			}
 		}
 		else
 			return;

@@ -113,9 +113,6 @@ public class TopPanel : Widget
 
     public void OnAchievementClick()
     {
-        // Asks the achievement panel to refresh before it is shown.
-        NotificationCenter.DefaultCenter.PostNotification(this, "FreshAchievementPanelData");
-
         HideMainBackButton(true);
         SetAllTopButtonUnchoosed();
         achievementButton.SetChoosed(true);
@@ -126,6 +123,8 @@ public class TopPanel : Widget
             nowShowPanel.GetComponent<UITween>().HideAllThisName();
         }
         achievementPanel.gameObject.SetActive(true);
+        // Asks the achievement panel to refresh before it is shown; an inactive panel gets no message.
+        NotificationCenter.DefaultCenter.PostNotification(this, "FreshAchievementPanelData");
         achievementPanel.GetComponent<UITween>().ShowAllThisName();
         nowShowPanel = achievementPanel.gameObject;
     }

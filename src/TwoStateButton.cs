@@ -47,8 +47,7 @@ public class TwoStateButton : MonoBehaviour {
 	}
 	public void ChangeToDisable(bool disable = true)
 	{
-		// The argument sets enabled directly, so passing true turns the button on, not off.
-		GetComponent<Button>().enabled = disable;
+		gameObject.SetActive(!disable);
 	}
 	
 	

@@ -36,6 +36,7 @@ public class UnlockBodyNode : MissionNode
         if (partyBus.nowConnetBody != null)
         {
             partyBus.nowConnetBody.GetComponent<VehicleMachineCtrl>().SetFreesed();
+            partyBus.nowConnetBody.transform.SetParent(partyBus.transform.parent, true);
             partyBus.nowConnetBody = null;
         }
         base.MissionComplete();

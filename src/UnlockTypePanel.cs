@@ -430,7 +430,7 @@ public class UnlockTypePanel : SDKComponent
 	{
 		// Only the coin shortfall dialog names the GoShop action; the gold and key dialogs pass an
 		// empty one.
-		InfoWindowsCtrl.AddInfo(TopBarW.instance.gameObject,"Not enough cash!\nDo you want to buy some?","GoShop",false,string.Empty);
+		InfoWindowsCtrl.AddInfo(this.gameObject,"Not enough cash!\nDo you want to buy some?","GoShop",false,string.Empty);
 	}
 
 	public void ShowNoEnoughGold()

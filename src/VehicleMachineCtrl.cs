@@ -190,6 +190,7 @@ public class VehicleMachineCtrl : MonoBehaviour {
 
     void Start()
     {
+        Init();
     }
 
     /// <summary>

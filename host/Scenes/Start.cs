@@ -1,24 +1,60 @@
-// The first scenes: the cover, the loading screen and the city loaded beside the others.
+// The first scenes: the cover, the loading screen and the city loaded beside the others; the settings panel.
+using milaTor.Widget;
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace Host
 {
     public static partial class GameScenes
     {
-        /// <summary>The first scene: the cover.</summary>
+        /// <summary>The first scene: the cover, with its "Cover" tween and the menu music.</summary>
         public static void SplashCg()
         {
-            new GameObject("Cover").AddComponent<Cover>();
+            var cover = new GameObject("Cover");
+            cover.AddComponent<Cover>();
+            cover.AddComponent<UITween>().tweenId = "Cover";
+            cover.AddComponent<BGMStayCtrl>();
         }
 
-        /// <summary>The loading screen.</summary>
+        /// <summary>The loading screen: the loader, its animation and the tips.</summary>
         public static void Loading()
         {
+            var loading = new GameObject("Loading").AddComponent<global::Loading>();
+            var animate = loading.gameObject.AddComponent<LoadingAnimate>();
+            animate.loading = loading;
+            animate.car = StartChild(loading.gameObject, "Car").AddComponent<RectTransform>();
+            var tips = loading.gameObject.AddComponent<ChangeTips>();
+            tips.tipsImage = StartChild(loading.gameObject, "Tips").AddComponent<Image>();
+            tips.strs = new string[3];
+            tips.tipsSprite = new[] { new Sprite { name = "Tip1" }, new Sprite { name = "Tip2" }, new Sprite { name = "Tip3" } };
         }
 
-        /// <summary>The city that CityScene loads beside the other scenes.</summary>
+        /// <summary>The city that CityScene loads beside the other scenes, kept across scene loads.</summary>
         public static void CraneCity()
         {
+            new GameObject("CraneCity").AddComponent<CityScene>().dontDestoy = true;
+        }
+
+        static partial void StartPrefabs()
+        {
+            Resources.Register("UIPrefab/" + WidgetName.SettingPanel, () =>
+            {
+                var panel = new GameObject("SettingPanel");
+                panel.AddComponent<Widget>();
+                panel.AddComponent<UITween>().tweenId = "SettingPanel";
+                var sound = panel.AddComponent<SoundSetting>();
+                sound.soundOnObj = StartChild(panel, "SoundOn");
+                sound.soundOffObj = StartChild(panel, "SoundOff");
+                panel.AddComponent<CtrlChoose>().yess = new[] { StartChild(panel, "Tick1"), StartChild(panel, "Tick2"), StartChild(panel, "Tick3") };
+                return panel;
+            });
+        }
+
+        static GameObject StartChild(GameObject parent, string name)
+        {
+            var child = new GameObject(name);
+            child.transform.SetParent(parent.transform, false);
+            return child;
         }
     }
 }

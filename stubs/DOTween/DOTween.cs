@@ -106,7 +106,7 @@ namespace DG.Tweening
             if (targetOrId == null) return 0;
             int n = 0;
             foreach (var t in DOTweenComponent.tweens.ToArray())
-                if (t.active && (targetOrId.Equals(t.id) || ReferenceEquals(targetOrId, t.target))) { t.Kill(complete); n++; }
+                if (t.active && ((t.id != null && targetOrId.Equals(t.id)) || ReferenceEquals(targetOrId, t.target))) { t.Kill(complete); n++; }
             return n;
         }
     }
@@ -153,6 +153,7 @@ namespace DG.Tweening.Core
         {
             if (instance == null)
             {
+                tweens.Clear();
                 var go = new GameObject("[DOTween]");
                 DontDestroyOnLoad(go);
                 instance = go.AddComponent<DOTweenComponent>();

@@ -1,0 +1,281 @@
+// The level's vehicles and world: camera presets and views, bus passengers, traffic, and the vehicles and props the game loads.
+using FluffyUnderware.Curvy;
+using JointItems;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static partial class GameScenes
+    {
+        static readonly string[] VehicleCameras = { "CarBack", "CarBack_Far", "CarBack2", "FristCamera", "Cam2", "Side", "PlaneInside" };
+
+        static partial void IngameVehicles()
+        {
+            var rule = Object.FindObjectOfType<CarParkGameRule>();
+            var follow = rule.followCamera;
+            foreach (var name in VehicleCameras)
+                if (follow.ReturnCamera(name) == null) follow.cameraList.Add(new SmoothFollowData { name = name });
+            var cameras = VeAdd<CamerasCollect>("Cameras", null);
+            cameras.mainCamera = VeAdd<Camera>("Camera", follow.transform.Find("AnchorPoint"));
+            cameras.mainCamera.tag = "MainCamera";
+            cameras.planeCamera = VeAdd<Camera>("PlaneCamera", cameras.transform);
+            cameras.planeCamera.tag = "MainCamera";
+            cameras.planeCamera.gameObject.SetActive(false);
+            cameras.rotaCamera = VeAdd<Camera>("RotaCamera", follow.touchRotate);
+            cameras.mainCamera_F = VeNew("MainCamera_F", cameras.transform);
+
+            rule.skyCurvy = VeAdd<SkyCurvy>("SkyCurvy", null);
+            rule.skyCurvy.roads = new CurvySpline[0];
+            rule.trafficSystem.cars = new[] { Player.BuildAsset(NpcCarPrefab) };
+
+            var bus = VeAdd<BusContainer>("BusContainer", null);
+            var loader = VeAdd<PeoplePrefabLoader>("PeoplePrefabLoader", bus.transform);
+            bus.peoplePrefabLoader = loader.gameObject;
+            loader.dancePeoplePrefabList_Student.Add(Resources.Load<GameObject>("Persons/Student").GetComponent<DancePeople>());
+            loader.dancePeoplePrefabList_Teacher.Add(Resources.Load<GameObject>("Persons/Teacher").GetComponent<DancePeople>());
+            var count = VeAdd<NodeCalculate>("BusPeopleCount", rule.uiCtrl.transform);
+            count.showtext = count.gameObject.AddComponent<Text>();
+            foreach (var id in new[] { "OpenBusDoor", "OpenBackDoor", "Door", "TruckDoor1", "PlaneDoor", "CheckPointAnimation", "UIBusInfo", "SpeedLine" })
+                VeAdd<milaTor.Widget.UITween>(id, rule.uiCtrl.transform).tweenId = id;
+        }
+
+        static partial void VehiclePrefabs()
+        {
+            foreach (var car in new[] { "car1", "car2", "car3" })
+                Resources.Register("Bus/ConstructionCrane/" + car, () => CraneTruck("ConstructionCrane").gameObject);
+            Resources.Register("CarTriggerPoint", () =>
+            {
+                var point = new GameObject("CarTriggerPoint", typeof(BoxCollider)).AddComponent<CreatCarTrigger>();
+                point.GetComponent<BoxCollider>().isTrigger = true;
+                return point.gameObject;
+            });
+            foreach (var road in new[] { "0Road", "90Road" })
+                Resources.Register("RoadMapData/" + road, () => RoadMapData(road == "90Road"));
+            foreach (var person in new[] { "Student", "Teacher" })
+                Resources.Register("Persons/" + person, () => Person(person));
+        }
+
+        /// <summary>The tiles' exits by entry side: straight on or turned, by rotation.</summary>
+        static GameObject RoadMapData(bool is90)
+        {
+            var map = new GameObject(is90 ? "90Road" : "0Road").AddComponent<Map>();
+            map.is90 = is90;
+            float turn = is90 ? 90 : 0;
+            map.mapDatas = new[]
+            {
+                new MapData { inMap = new Vector2(0, 1), outRotate = new[] { turn, turn + 90 }, outMap = new[] { new Vector2(0, 1), new Vector2(1, 0) } },
+                new MapData { inMap = new Vector2(1, 0), outRotate = new[] { turn + 90, turn + 180 }, outMap = new[] { new Vector2(1, 0), new Vector2(0, -1) } },
+            };
+            return map.gameObject;
+        }
+
+        /// <summary>A passenger: DancePeople (named for the "Persons/" prefab) with its Animator.</summary>
+        public static GameObject Person(string name)
+        {
+            var person = new GameObject(name, typeof(Animator)).AddComponent<DancePeople>();
+            person.name = name;
+            return person.gameObject;
+        }
+
+        static GameObject NpcCarPrefab()
+        {
+            var car = new GameObject("NpcCar", typeof(Rigidbody), typeof(BoxCollider)).AddComponent<NpcCar>();
+            car.ray = VeNew("Ray", car.transform).transform;
+            car.wheels = new Transform[0];
+            return car.gameObject;
+        }
+
+        /// <summary>
+        /// A driven vehicle's root: rigidbody, car controller, the "ParkCube" marker the triggers look for,
+        /// tagged "Player", with its machine control of type T and camera list.
+        /// </summary>
+        public static T Vehicle<T>(string name, VehicleMachineCtrl.VehicleType type, params string[] cameras) where T : VehicleMachineCtrl
+        {
+            var root = new GameObject(name, typeof(Rigidbody), typeof(RCCCarControllerV2));
+            root.tag = "Player";
+            var park = VeAdd<BoxCollider>("ParkCube", root.transform);
+            park.tag = "Player";
+            var ctrl = root.AddComponent<T>();
+            ctrl.VType = type;
+            ctrl.cameraList = cameras;
+            return ctrl;
+        }
+
+        /// <summary>A truck, bus or small car with its lights, wipers, dashboard and control panel.</summary>
+        public static CarMachineCtrl Car(string name, VehicleMachineCtrl.VehicleType type = VehicleMachineCtrl.VehicleType.Truck)
+        {
+            var car = Vehicle<CarMachineCtrl>(name, type, "CarBack", "FristCamera", "Cam2");
+            var t = car.transform;
+            car.gameObject.AddComponent<PartyBus>();
+            car.isTruck = type == VehicleMachineCtrl.VehicleType.Truck;
+            car.leftBackLight = VeNew("LeftLight", t);
+            car.rightBackLight = VeNew("RightLight", t);
+            car.backRunLight = VeNew("BackLight", t);
+            car.breakLight = VeNew("BreakLight", t);
+            car.nearLight = VeNew("NearLight", t);
+            car.farLight = VeNew("FarLight", t);
+            car.swperRight = VeNew("WiperRight", t).transform;
+            car.swperLeft = VeNew("WiperLeft", t).transform;
+            car.drivePerson = VeNew("Driver", t);
+            var cab = VeNew("Cab", t).transform;
+            car.leftFlashUiLight = VeAdd<Image>("LeftFlash", cab);
+            car.rightFlashUiLight = VeAdd<Image>("RightFlash", cab);
+            car.nearUiLight = VeAdd<Image>("NearLight", cab);
+            car.farUiLight = VeAdd<Image>("FarLight", cab);
+            car.noLightUi = VeAdd<Image>("NoLight", cab);
+            car.dirText = VeAdd<Text>("Dir", cab);
+            car.speedText = VeAdd<Text>("Speed", cab);
+            car.steeringWheel = VeNew("SteeringWheel", cab).transform;
+            car.insideSpeedArrow = VeNew("SpeedArrow", cab).transform;
+            car.insideRpmArrow = VeNew("RpmArrow", cab).transform;
+            car.insideWaterArrow = VeNew("WaterArrow", cab).transform;
+            car.radioui = VeAdd<CarInsideRadio>("Radio", cab);
+            car.radioui.bars = new[] { VeAdd<RectTransform>("Bar1", car.radioui.transform), VeAdd<RectTransform>("Bar2", car.radioui.transform) };
+            car.contrlUIPrefab = ControlPanel<TruckUi>("TruckUI").gameObject;
+            return car;
+        }
+
+        /// <summary>A truck body to hook: a trailer ("TruckBody" hold) with its tail lights.</summary>
+        public static Trailer TruckBody(string name)
+        {
+            var body = new GameObject(name, typeof(Rigidbody), typeof(VehicleMachineCtrl));
+            body.tag = "TruckBody";
+            var hold = body.AddComponent<ContainInfo>();
+            hold.cellTriggers = new ParkTriger[0];
+            hold.InBodyCar = new System.Collections.Generic.List<VehicleMachineCtrl>();
+            var trailer = body.AddComponent<Trailer>();
+            trailer.center = VeNew("Center", body.transform).transform;
+            trailer.leftBackLight = VeNew("LeftLight", body.transform);
+            trailer.rightBackLight = VeNew("RightLight", body.transform);
+            trailer.backRunLight = VeNew("BackLight", body.transform);
+            trailer.breakLight = VeNew("BreakLight", body.transform);
+            return trailer;
+        }
+
+        /// <summary>The plane: flight model, cargo hold ("Plane" body), door animation and the camera spot at the door.</summary>
+        public static PlaneMachineCtrl Plane(string name)
+        {
+            var plane = Vehicle<PlaneMachineCtrl>(name, VehicleMachineCtrl.VehicleType.AirCraft, "CarBack", "PlaneInside");
+            var t = plane.transform;
+            plane.gameObject.AddComponent<AirCraftController>();
+            var state = plane.gameObject.AddComponent<AirCraftState>();
+            state.uper = VeNew("Uper", t).transform;
+            state.center = VeNew("Center", t).transform;
+            var hold = plane.gameObject.AddComponent<ContainInfo>();
+            hold.bodyName = "Plane";
+            hold.cellTriggers = new ParkTriger[0];
+            hold.InBodyCar = new System.Collections.Generic.List<VehicleMachineCtrl>();
+            plane.gameObject.AddComponent<Animator>();
+            plane.gameObject.AddComponent<PlaneDoorAnim>();
+            plane.cameraTarget_Door = VeNew("DoorCamera", t).transform;
+            plane.cameraTarget_Door.gameObject.AddComponent<OverrideLanvozaCamera>().cameraData = new SmoothFollowData { name = "Cam2", distance = 25 };
+            plane.contrlUIPrefab = new GameObject("PlaneUI", typeof(RectTransform));
+            return plane;
+        }
+
+        /// <summary>The crane truck: drives like a truck, and its crane unfolds, turns, raises, and lowers its cord.</summary>
+        public static CraneTruckMachineCtrl CraneTruck(string name)
+        {
+            var truck = Vehicle<CraneTruckMachineCtrl>(name, VehicleMachineCtrl.VehicleType.Crane, "CarBack", "Cam2");
+            var t = truck.transform;
+            truck.leftBackLight = VeNew("LeftLight", t);
+            truck.rightBackLight = VeNew("RightLight", t);
+            truck.backRunLight = VeNew("BackLight", t);
+            truck.breakLight = VeNew("BreakLight", t);
+            truck.nearLight = VeNew("NearLight", t);
+            truck.farLight = VeNew("FarLight", t);
+            truck.swperRight = VeNew("WiperRight", t).transform;
+            truck.swperLeft = VeNew("WiperLeft", t).transform;
+            var ui = ControlPanel<CraneUI>("CraneUI");
+            ui.changeControlbutton = StateButton("ChangeControlButton", ui.transform);
+            ui.craneControlRoot = VeNew("CraneControl", ui.transform, false);
+            ui.runControlRoot = VeNew("RunControl", ui.transform);
+            truck.contrlUIPrefab = ui.gameObject;
+
+            var crane = truck.craneControl = truck.gameObject.AddComponent<CraneControl>();
+            crane.craneRotationItemSpeed = new Vector2(30, 20);
+            crane.handerStretchItemSpeed = new Vector2(1, 3);
+            crane.craneRootItem = VeNew("CraneRoot", t).transform;
+            crane.body = VeJoint<RotateLocalItem>("Body", crane.craneRootItem, VectorAxis.Axis.Y, 0, 360);
+            crane.body.transform.localPosition = new Vector3(0, 3, 0);
+            crane.hander = VeJoint<RotateLocalItem>("Hander", crane.body.transform, VectorAxis.Axis.X, 0, 80);
+            crane.discArmConnectTarget = VeNew("ArmTip", crane.hander.transform).transform;
+            crane.discArmConnectTarget.localPosition = new Vector3(0, 0, -10);
+            crane.discArmConnectRoot = VeNew("CordRoot", crane.craneRootItem).transform;
+            crane.discArmConnectRoot.localEulerAngles = new Vector3(180, 0, 0);
+            crane.discCrodItem = VeJoint<MoveLocalItem>("Cord", crane.discArmConnectRoot, VectorAxis.Axis.Y, 0, 30);
+            crane.disc = VeAdd<DiscControl>("Disc", crane.craneRootItem);
+            crane.disc.parkCenterTrigger = VeAdd<ParkTriger>("ParkCenter", crane.disc.transform);
+            crane.disc.discShadow = VeNew("Shadow", crane.disc.transform);
+            crane.moveSound = VeAdd<AudioSource>("MoveSound", t);
+            crane.openCraneSequenceAction = VeSequence("Open", t, crane.hander, 30, crane.discCrodItem, 3);
+            crane.closeCraneSequenceAction = VeSequence("Close", t, crane.discCrodItem, 0, crane.body, 0, crane.hander, 0);
+            return truck;
+        }
+
+        /// <summary>The control panel a vehicle makes from its contrlUIPrefab: the buttons and dashboard of TruckUi.</summary>
+        static T ControlPanel<T>(string name) where T : TruckUi
+        {
+            var ui = new GameObject(name, typeof(RectTransform), typeof(CarControlUI)).AddComponent<T>();
+            var t = ui.transform;
+            ui.twoFlashButton = StateButton("TwoFlash", t);
+            ui.leftFlashButton = StateButton("LeftFlash", t);
+            ui.rightFlashButton = StateButton("RightFlash", t);
+            ui.wiperButton = StateButton("Wiper", t);
+            ui.carLightButton = StateButton("CarLight", t);
+            ui.engineButton = StateButton("Engine", t);
+            ui.audioButton = StateButton("Audio", t);
+            ui.trumpetButton = VeAdd<Button>("Trumpet", t);
+            ui.cameraButton = VeAdd<Button>("Camera", t);
+            ui.dirText = VeAdd<Text>("Dir", t);
+            ui.speedText = VeAdd<Text>("Speed", t);
+            ui.audioMusicText = VeAdd<Text>("Music", t);
+            ui.speedArrow = VeNew("SpeedArrow", t).transform;
+            ui.rpmArrow = VeNew("RpmArrow", t).transform;
+            ui.waterArrow = VeNew("WaterArrow", t).transform;
+            return ui;
+        }
+
+        /// <summary>A TwoStateButton whose sprites are named "Normal", "Select" and "Third".</summary>
+        static TwoStateButton StateButton(string name, Transform parent)
+        {
+            var go = VeNew(name, parent);
+            go.AddComponent<Image>();
+            var button = go.AddComponent<TwoStateButton>();
+            button.buttonName = name;
+            button.button = go.AddComponent<Button>();
+            button.icons = new[] { new Sprite { name = "Normal" }, new Sprite { name = "Select" }, new Sprite { name = "Third" } };
+            return button;
+        }
+
+        static JointItemSequenceAction VeSequence(string name, Transform parent, params object[] itemsAndTargets)
+        {
+            var sequence = VeAdd<JointItemSequenceAction>(name, parent);
+            for (int i = 0; i < itemsAndTargets.Length; i += 2)
+                sequence.steps.Add(new JointItemSequenceAction.SequenceStep { item = (JointItem)itemsAndTargets[i], targetValue = (int)itemsAndTargets[i + 1] });
+            return sequence;
+        }
+
+        static T VeJoint<T>(string name, Transform parent, VectorAxis.Axis axis, float min, float max) where T : JointItem
+        {
+            var item = VeAdd<T>(name, parent);
+            item.actionAxis = axis;
+            item.actionLimit = new Vector2(min, max);
+            return item;
+        }
+
+        static GameObject VeNew(string name, Transform parent, bool active = true)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            go.SetActive(active);
+            return go;
+        }
+
+        static T VeAdd<T>(string name, Transform parent) where T : Component
+        {
+            return VeNew(name, parent).AddComponent<T>();
+        }
+    }
+}

@@ -1,0 +1,148 @@
+using System.Linq;
+using GameDataEditor;
+using milaTor.Widget;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class OfferTests : GarageTest
+    {
+        SpecialOfferScroll Offers { get { return Object.FindObjectOfType<SpecialOfferScroll>(); } }
+
+        [Fact]
+        public void OffersTakeTurnsShowingAndWaitingByTheirTimes()
+        {
+            var offers = Offers;
+            Assert.True(offers.specialTimerRoot.activeSelf);
+            Assert.Equal("specialOffer1", offers.currentOffsetData.Key);
+            Assert.Equal("$ 4.99", offers.unlockPanel.dollarPrice.text);
+            Assert.Equal(new[] { "20000 Cash", "100 Gold" }, offers.layouts[1].itemInfoTexts.Select(t => t.text));
+            Assert.True(offers.layouts[1].layoutRoot.activeSelf);
+
+            Player.Run(1805, 5);
+            Assert.False(offers.specialTimerRoot.activeSelf);
+            Assert.Equal("specialOffer2", offers.currentOffsetData.Key);
+            Assert.StartsWith("09:5", offers.waitingTimeRemain.text);
+
+            Player.Run(600, 5);
+            Assert.True(offers.specialTimerRoot.activeSelf);
+            Assert.True(offers.layouts[0].layoutRoot.activeSelf);
+            Assert.False(offers.layouts[1].layoutRoot.activeSelf);
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
+        public void ABoughtOfferGivesItsItemsAndASoldOutOfferIsNotShownAgain()
+        {
+            var offers = Offers;
+            Click(offers, "Timer");
+            Assert.True(offers.specialItemsPanelRoot.activeSelf);
+
+            Click(offers.unlockPanel, "Types/Dollar");
+            Assert.Equal("specialoffer1_4.99", SDKManager.Instance().BilledItems.Last());
+            Assert.Equal(5000, User.money);
+
+            SDKManager.Instance().TestPayNextBill(true);
+            Click(offers.unlockPanel, "Types/Dollar");
+
+            Assert.Equal(25000, User.money);
+            Assert.Equal(120, User.gold);
+            Assert.False(offers.specialTimerRoot.activeSelf);
+            Assert.Equal("specialOffer2", offers.currentOffsetData.Key);
+            Assert.Equal(0, "specialOfferUnlockItem2".TryGetCustom<GDEUnLockItemData>().goodCount);
+            Player.Run(3600 + 1800 + 10, 10);
+            Assert.Equal("specialOffer2", offers.currentOffsetData.Key);
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
+        public void WhenEveryOfferIsSoldOutNoneIsShownNowOrAfterALoad()
+        {
+            var offers = Offers;
+            Click(offers, "Timer");
+            SDKManager.Instance().TestPayNextBill(true);
+            Click(offers.unlockPanel, "Types/Dollar");
+            Player.Run(3610, 10);
+            Assert.True(offers.specialTimerRoot.activeSelf);
+
+            Click(offers, "Timer");
+            SDKManager.Instance().TestPayNextBill(true);
+            Click(offers.unlockPanel, "Types/Dollar");
+
+            Assert.Equal(13, User.tokenKey);
+            Assert.False(offers.specialTimerRoot.activeSelf);
+            Assert.False(offers.specialItemsPanelRoot.activeSelf);
+            SceneManager.LoadScene("Garage");
+            Player.Run(2000, 10);
+            Assert.False(Offers.specialTimerRoot.activeSelf);
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
+        public void ASpecialOfferButtonCreditsItsCoinsOnlyWhenPaid()
+        {
+            var button = new GameObject("SpecialOfferButton").AddComponent<SpecialOfferButton>();
+            button.key = "specialoffer1_4.99";
+            button.AddCoin = 3000;
+
+            button.ClickBuy();
+            Assert.Equal(5000, User.money);
+            SDKManager.Instance().TestPayNextBill(true);
+            button.ClickBuy();
+
+            Assert.Equal(8000, User.money);
+        }
+
+        [Fact]
+        public void AOneTimeProductRewardsOnceAndIsGoneAfterARestart()
+        {
+            int rewards = 0;
+            var button = new GameObject("RemoveAds").AddComponent<USDBuyButton>();
+            button.buyKey = "removead_2.99";
+            button.id = "RemoveAds";
+            button.OnReward.AddListener(() => rewards++);
+            Player.Step();
+
+            button.ClickBuy();
+            Assert.Equal(0, rewards);
+            SDKManager.Instance().TestPayNextBill(true);
+            button.ClickBuy();
+            Player.Step();
+
+            Assert.Equal(1, rewards);
+            Assert.False(button);
+            Assert.False(SDKManager.Instance().isAdmobInterstitialOpen);
+            Restart();
+            var again = new GameObject("RemoveAds").AddComponent<USDBuyButton>();
+            again.id = "RemoveAds";
+            Player.Step();
+            Player.Step();
+            Assert.False(again);
+        }
+
+        [Fact]
+        public void AfterTheFirstPurchaseTheGarageGivesItsGiftOnce()
+        {
+            Main.SellUnlockItems("removead".TryGetCustom<GDEUnLockItemData>());
+
+            SceneManager.LoadScene("Garage");
+            Player.Run(2);
+
+            Assert.Equal(105000, User.money);
+            Assert.True(Garage.garage.cars[2].isunlock);
+            Assert.False(Child(Garage.garage, "CarButton_car3/Lock").activeSelf);
+            WidgetManager.Instance.Push(WidgetName.CompositeShops, WidgetName.FirstPurchasePanel, true);
+            var shops = (CompositieWidget)WidgetManager.Instance.GetWidget(WidgetName.CompositeShops);
+            Assert.False(shops.tabWidgets.Single(t => t.widgetName == WidgetName.FirstPurchasePanel).gameObject.activeSelf);
+            Restart();
+            Host.GameScenes.Register();
+            SceneManager.LoadScene("Garage");
+            Player.Run(2);
+            Assert.Equal(105000, User.money);
+            Assert.Null(Object.FindObjectOfType<FirstPurchaseTipW>());
+            Assert.Empty(Errors);
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using DarkTonic.MasterAudio;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StepTests : GameTest
+    {
+        public StepTests() { MasterAudio.PlayedSounds.Clear(); }
+
+        [Fact]
+        public void TheOtherStepsWaitOpenTheDoorTurnTheCameraShowTheSceneAndReportOn()
+        {
+            var truck = Rig.Prefab(() => Host.GameScenes.Car("Truck"));
+            Transform view = null;
+            Rig.Play(step => Rig.Bring(step, 4, truck), step => step.AddComponent<DelayMission>().delayTime = 1,
+                step => step.AddComponent<DoorNode>(), step => step.AddComponent<ChangeCameraNode>().CameraName = "Cam2", step =>
+                {
+                    var node = step.AddComponent<AnimatorViewNode>();
+                    node.cameraViewName = "Side";
+                    node.viewTargetId = 51;
+                    var target = Rig.Add<AnimatorViewTarget>("Gate", step.transform);
+                    target.viewTargetId = 51;
+                    target.viewTarget = target.transform;
+                }, step => step.AddComponent<PostNotificationNode>().message = "BusPeopleGoInOver",
+                step => step.AddComponent<CompleteOneMission>(), step => step.AddComponent<NoUseNode>(), Levels.Success);
+            bool posted = false;
+            var listener = Rig.Add<NotificationListener>("Listener");
+            listener.onNote = () => posted = true;
+            NotificationCenter.DefaultCenter.AddObserver(listener, "BusPeopleGoInOver");
+            var follow = CarParkGameRule.single.followCamera;
+            milaTor.Widget.UITween.SetTweenHide("Door");
+
+            Player.Run(0.9f);
+            Assert.Null(GameObject.Find("Door"));
+            Player.Run(0.5f);
+            Assert.NotNull(GameObject.Find("Door"));
+            Assert.Contains("Door_Open", MasterAudio.PlayedSounds);
+            Assert.Equal("Cam2", follow.nowFollowData.name);
+            Player.Run(0.9f);
+            Assert.Null(UserVehicles.GetSington().nowUserCar);
+            Assert.False(Object.FindObjectOfType<CarMachineCtrl>().GetComponent<RCCCarControllerV2>().canControl);
+            Assert.Equal("Side", follow.nowFollowData.name);
+            Assert.Equal("Gate", follow.target.name);
+            Player.Run(5f);
+
+            Assert.True(posted);
+            Assert.True(CarParkGameRule.single.uiCtrl.GetNowModeUI().win.activeSelf);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
+        [Fact]
+        public void APrePutStepLoadsItsObjectOnTheNearestTruckBody()
+        {
+            Rig.Play(step =>
+            {
+                for (int i = 0; i < 2; i++)
+                {
+                    var body = Host.GameScenes.TruckBody("Body" + i);
+                    body.transform.SetParent(step.transform, false);
+                    body.pos = new Vector3(0, 0, 20 * i);
+                }
+                var put = step.AddComponent<PrePutObj>();
+                put.obj = Rig.New("Crate", step.transform);
+                put.obj.transform.localPosition = new Vector3(0, 2, 18);
+            }, Rig.Wait);
+
+            Player.Run(0.5f);
+
+            Assert.StartsWith("Body1", GameObject.Find("Crate").transform.parent.name);
+        }
+    }
+}

@@ -1,0 +1,138 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TrafficTests : GameTest
+    {
+        static EasyTrafficSystem City(int maxNpc)
+        {
+            Rig.Play(Rig.Wait);
+            var traffic = CarParkGameRule.single.trafficSystem;
+            traffic.maxNpc = maxNpc;
+            Rig.Road("Avenue", Vector3.zero, 6, 20).transform.SetParent(traffic.transform, false);
+            traffic.SendMessage("CreatPoints");
+            Player.Run(1.2f);
+            return traffic;
+        }
+
+        static void Reach(CreatCarTrigger point, Collider range)
+        {
+            for (int i = 0; i < 20 && point.rootSystem.npcList.Count == 0; i++) point.SendMessage("OnTriggerEnter", range);
+        }
+
+        [Fact]
+        public void CarsSpawnAtTheRoadPointsThePlayerReachesAndDriveOnAlongTheRoad()
+        {
+            Random.InitState(7);
+            var traffic = City(10);
+            var points = traffic.GetComponentsInChildren<CreatCarTrigger>();
+            var range = Rig.Add<BoxCollider>("CarMainTrigger");
+
+            Assert.Equal(new[] { 0f, 10f, 20f, 30f, 40f, 50f, 60f, 70f, 80f, 90f }, points.Select(p => p.transform.position.z));
+            Reach(points[2], range);
+            var car = traffic.npcList.Single();
+            Assert.Equal(points[2].transform.position, car.transform.position);
+            Assert.Equal("CP2", car.target.name);
+            Player.Run(3f);
+
+            Assert.Equal(0f, car.transform.position.x, 3);
+            Assert.InRange(car.transform.position.z, 30f, 36f);
+            Assert.Equal("CP3", car.target.name);
+            Player.Run(14f);
+            Assert.Equal("CP0", car.target.name);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
+        [Fact]
+        public void TrafficStopsAtItsCapAndACarLeavingThePlayersRangeMakesRoom()
+        {
+            Random.InitState(3);
+            var traffic = City(2);
+            var points = traffic.GetComponentsInChildren<CreatCarTrigger>();
+            var range = Rig.Add<BoxCollider>("CarMainTrigger");
+
+            for (int i = 0; i < 30; i++) points[i % points.Length].SendMessage("OnTriggerEnter", range);
+            Assert.Equal(2, traffic.npcList.Count);
+            traffic.npcList[0].SendMessage("OnTriggerExit", range);
+            Player.Step();
+            for (int i = 0; i < 30; i++) points[i % points.Length].SendMessage("OnTriggerEnter", range);
+
+            Assert.Equal(2, Object.FindObjectsOfType<NpcCar>().Length);
+        }
+
+        [Fact]
+        public void AnItemRunsAlongItsSplineAndReportsTheEndOfAClampedRun()
+        {
+            var road = Rig.Road("Rail", Vector3.zero, 4, 10, false);
+            var item = Rig.Add<ItemFollowSpline>("Cart");
+            item.Spline = road;
+            item.Speed = 10;
+            bool over = false;
+            item.overEvents.AddListener(() => over = true);
+            Player.Step();
+
+            Player.Run(1.5f);
+            Assert.InRange(item.transform.position.z, 13f, 17f);
+            Assert.Equal(Vector3.forward, item.transform.forward);
+            Assert.False(over);
+            Player.Run(2f);
+
+            Assert.True(over);
+            Assert.False(item.isMoving);
+            Assert.InRange(item.transform.position.z, 29.5f, 30f);
+        }
+
+        [Fact]
+        public void APathAiDrivesTheCarOverItsSplinesInTheirOwnDirectionsAndCallsBack()
+        {
+            var car = Rig.Add<VehiclePathAI>("Car");
+            car.pathSplines.Add(Rig.Road("Out", Vector3.zero, 3, 5, false));
+            car.pathSplines.Add(Rig.Road("Back", new Vector3(0, 0, 30), 3, -5, false));
+            car.backwardFlagList.AddRange(new[] { false, true });
+            car.maxMoveSpeed = 10;
+            car.moveSpeedAccelerate = 100;
+            bool done = false;
+            Player.Step();
+
+            car.BeginAction(() => done = true);
+            Assert.Equal(new Vector3(0, 0, 10), car.pathSplines[1].LastVisibleControlPoint.Position);
+            Assert.Equal(30f, car.totalPathLength);
+            Player.Run(1f);
+            Assert.InRange(car.transform.position.z, 8f, 10.1f);
+            Player.Run(2.5f);
+
+            Assert.True(done);
+            Assert.Equal(new Vector3(0, 0, 30), car.transform.position);
+        }
+
+        [Fact]
+        public void APositionAiSteersTheCarThroughItsPointsAndStopsAtTheLast()
+        {
+            var car = new GameObject("AiCar", typeof(Rigidbody)).AddComponent<RCCCarControllerV2>();
+            car.maxspeed = 36;
+            var ai = car.gameObject.AddComponent<VehiclePositionAiControl>();
+            ai.carTarget = car;
+            ai.anchorPosition = car.transform;
+            var path = car.gameObject.AddComponent<VehiclePositionAiPathControl>();
+            path.aiControl = ai;
+            path.pathPoint = new System.Collections.Generic.List<Transform> { Rig.New("P1").transform, Rig.New("P2").transform };
+            path.pathPoint[0].position = new Vector3(5, 0, 30);
+            path.pathPoint[1].position = new Vector3(15, 0, 60);
+            path.middlePointCondition = new AiPointCondition { stopMaxDistance = 4, stopMaxSpeed = 100, speedDownDistacne = 4, brakeDistacne = 0, maxMotorInput = 1 };
+            path.finalPointCondition = new AiPointCondition { stopMaxDistance = 2, stopMaxSpeed = 1, speedDownDistacne = 15, brakeDistacne = 8, actionMinSpeed = 0.5f, maxMotorInput = 0.5f };
+            ai.Init();
+            bool done = false;
+            Player.Step();
+
+            path.BeginAiPathControl(() => done = true);
+            Player.Run(30f);
+
+            Assert.True(done);
+            Assert.True(Vector3.Distance(car.transform.position, path.pathPoint[1].position) <= 2);
+            Assert.False(car.canControl || ai.enabled);
+            Assert.Equal(Vector3.zero, car.GetComponent<Rigidbody>().velocity);
+        }
+    }
+}

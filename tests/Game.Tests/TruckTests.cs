@@ -1,0 +1,75 @@
+using CnControls;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TruckTests : GameTest
+    {
+        [Fact]
+        public void TheTruckHooksTheTrailerTowsItAndLeavesItAtTheYardCountingTheDistance()
+        {
+            var prefab = Rig.Prefab(() => Host.GameScenes.Car("Truck"));
+            Rig.Play(step => Rig.Bring(step, 4, prefab), step =>
+            {
+                var start = step.AddComponent<NoUseNode>();
+                var mode = Rig.Add<TruckMode>("Mode", step.transform);
+                var hook = Rig.Add<GetBodyNode>("Hook", step.transform);
+                hook.parkAre = Rig.Park("HookArea", hook.transform, new Vector3(0, 0, -6));
+                start.nextNodes.AddRange(new MissionNode[] { mode, hook });
+                var body = Host.GameScenes.TruckBody("Trailer");
+                body.transform.SetParent(step.transform, false);
+                body.pos = new Vector3(0, 0, -12);
+            }, step => step.AddComponent<UnlockBodyNode>().parckAre = Rig.Park("YardArea", step.transform, new Vector3(0, 0, 60)), Rig.Wait);
+            Player.Run(1f);
+            var truck = Object.FindObjectOfType<CarMachineCtrl>();
+            var trailer = Object.FindObjectOfType<Trailer>();
+            var mode = Object.FindObjectOfType<TruckMode>();
+            var yard = Object.FindObjectOfType<UnlockBodyNode>();
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+
+            Rig.Enter(Object.FindObjectOfType<GetBodyNode>().parkAre, truck);
+            Player.Run(0.5f);
+            Assert.Same(trailer.gameObject, truck.GetComponent<PartyBus>().nowConnetBody);
+            Assert.Same(truck.transform, trailer.transform.parent);
+            Assert.Equal("CarBack_Far", CarParkGameRule.single.followCamera.nowFollowData.name);
+            Rig.Press(truck.ui.leftFlashButton);
+            Player.Run(0.1f);
+            Assert.True(trailer.leftBackLight.activeSelf);
+            Vector3 from = truck.transform.position, gap = trailer.transform.position - from;
+            CnInputManager.SetAxis("Vertical", 1);
+            Player.Run(4f);
+            CnInputManager.SetAxis("Vertical", 0);
+            CnInputManager.SetAxis("Jump", 1);
+            Player.Run(2f);
+            Assert.Equal(gap, trailer.transform.position - truck.transform.position);
+            Assert.Equal((truck.transform.position - from).magnitude / 1000, mode.runDistance, 3);
+            Rig.Enter(yard.parckAre, truck);
+            Player.Run(2.5f);
+
+            Assert.Null(truck.GetComponent<PartyBus>().nowConnetBody);
+            Assert.Null(trailer.transform.parent);
+            Assert.True(trailer.GetComponent<Rigidbody>().isKinematic);
+            Assert.False(yard.isActive);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
+        [Theory]
+        [InlineData(true, 1f)]
+        [InlineData(false, 2000f)]
+        public void AFreezeStepLocksTheTruckBodyAndAnUnfreezeStepLetsItRoll(bool freeze, float mass)
+        {
+            Rig.Play(step =>
+            {
+                Host.GameScenes.TruckBody("Trailer").transform.SetParent(step.transform, false);
+                step.AddComponent<DelayMission>().delayTime = 0.2f;
+            }, step => step.AddComponent<FreezeTruckBodyNode>().isFreeze = freeze, Rig.Wait);
+
+            Player.Run(1f);
+
+            var body = Object.FindObjectOfType<Trailer>().GetComponent<Rigidbody>();
+            Assert.Equal(freeze, body.isKinematic);
+            Assert.Equal(mass, body.mass);
+        }
+    }
+}
