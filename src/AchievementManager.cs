@@ -164,11 +164,10 @@ public class AchievementManager : MonoBehaviour
 	{
 		int num = 0;
 		List<string> keysList = GDEDataExtensions.GetKeysList<GDELevelDataData>();
-		// Counts the CareerMode levels among exactly the first 30 level keys, so the key list must
-		// have at least 30 entries.
+		// Checks exactly the first 30 level keys, so the key list must have at least 30 entries.
 		for (int i = 0; i < 30; i++)
 		{
-			if (keysList[i].Contains("CareerMode") && Main.Sington().GetNowModeLevelData(keysList[i]).isunlock)
+			if (Main.Sington().GetNowModeLevelData(keysList[i]).isunlock)
 			{
 				num++;
 			}

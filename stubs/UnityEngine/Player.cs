@@ -26,9 +26,10 @@ namespace UnityEngine
         /// <summary>Registers what a scene holds: build creates its root objects when the scene loads.</summary>
         public static void RegisterScene(string name, int buildIndex, Action build) { Scenes.Register(name, buildIndex, build); }
 
-        /// <summary>Forgets every object, scene, resource, invoke and coroutine, and starts over with the PlayerPrefs kept under dataPath.</summary>
+        /// <summary>Destroys every object (OnDisable, OnDestroy), forgets scenes, resources, invokes and coroutines, and starts over with the PlayerPrefs kept under dataPath.</summary>
         public static void Reset(string dataPath = null)
         {
+            foreach (var go in LiveObjects()) if (Object.IsAlive(go) && go.transform.parent == null) DestroyNow(go);
             foreach (var go in objects) MarkDestroyed(go);
             objects.Clear(); behaviours.Clear(); pendingAwake.Clear(); destroyQueue.Clear(); invokes.Clear();
             buildDepth = assetDepth = 0; fixedAccumulator = 0; QuitRequested = false;

@@ -48,7 +48,7 @@ namespace Game.Tests
         {
             OpenMode(GDEModeDataDataKeys.Mode_StoryLine);
             var tiles = Tiles<CareerModeIcon>("CareerModePanel");
-            Assert.Equal(6, tiles.Count);
+            Assert.Equal(30, tiles.Count);
             Assert.False(tiles[0].lockimage.activeSelf);
             Assert.True(tiles[2].lockimage.activeSelf);
 
@@ -136,6 +136,7 @@ namespace Game.Tests
         public void TheForkliftLevelsShowTheirStarsAndTheStarTargetAndPlayWhenUnlocked()
         {
             Level("Forklift_Level1").nowStars = 3;
+            Level("CareerMode_Level1").nowStars = 3;
             OpenMode(GDEModeDataDataKeys.Mode_ForkliftLevel);
             var panel = Object.FindObjectOfType<CraneMode_Pro>();
             var tiles = Tiles<LevelIcon>("ForkliftModePanel");
