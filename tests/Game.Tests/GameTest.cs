@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -8,7 +9,8 @@ using Xunit;
 
 namespace Game.Tests
 {
-    /// <summary>Each test starts a fresh player with its own PlayerPrefs folder, and collects the errors the game logs.</summary>
+    /// <summary>Each test starts a fresh player with its own PlayerPrefs folder, no input held, no ad ready and no bill paid,
+    /// the same random numbers, and collects the errors the game logs.</summary>
     public abstract class GameTest : IDisposable
     {
         protected readonly string DataPath = Path.Combine(Path.GetTempPath(), "game-tests", Guid.NewGuid().ToString("N"));
@@ -18,6 +20,12 @@ namespace Game.Tests
         {
             Debug.unityLogger.logEnabled = false;
             Player.Reset(DataPath);
+            foreach (var input in new[] { typeof(Input), typeof(CnControls.CnInputManager), typeof(UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager), typeof(ETCInput) })
+                foreach (var field in input.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    field.FieldType.GetMethod("Clear")?.Invoke(field.GetValue(null), null);
+            SDKManager.Instance().TestSetRewardAdReady(false);
+            SDKManager.Instance().TestPayNextBill(false);
+            UnityEngine.Random.InitState(1);
             Application.logMessageReceived += OnLog;
         }
 
