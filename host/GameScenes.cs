@@ -1,5 +1,7 @@
 // What each scene of SRScenes holds at its root: the game's own components that its code expects to find there.
 using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -50,6 +52,29 @@ namespace Host
             ModePrefabs();
             IngamePrefabs();
             VehiclePrefabs();
+        }
+
+        /// <summary>A new object under parent, or at the scene root when parent is null.</summary>
+        public static GameObject Part(string name, Transform parent = null, bool active = true)
+        {
+            var go = new GameObject(name);
+            go.transform.SetParent(parent, false);
+            go.SetActive(active);
+            return go;
+        }
+
+        public static T Part<T>(string name, Transform parent = null) where T : Component
+        {
+            return Part(name, parent).AddComponent<T>();
+        }
+
+        /// <summary>A button whose click calls onClick (a method of a scene object, as a persistent call).</summary>
+        public static Button Click(string name, Transform parent, UnityAction onClick)
+        {
+            var button = Part<Button>(name, parent);
+            button.gameObject.AddComponent<Image>();
+            if (onClick != null) button.onClick.AddListener(onClick);
+            return button;
         }
 
         static partial void GarageCore();

@@ -10,28 +10,6 @@ namespace Host
     {
         static readonly string[] GarageCars = { "car1", "car2", "car3" };
 
-        /// <summary>A new object under parent, or at the scene root when parent is null.</summary>
-        public static GameObject Part(string name, Transform parent)
-        {
-            var go = new GameObject(name);
-            if (parent != null) go.transform.SetParent(parent, false);
-            return go;
-        }
-
-        public static T Part<T>(string name, Transform parent) where T : Component
-        {
-            return Part(name, parent).AddComponent<T>();
-        }
-
-        /// <summary>A button whose click calls onClick (a method of a scene object, as a persistent call).</summary>
-        public static Button Click(string name, Transform parent, UnityAction onClick)
-        {
-            var button = Part<Button>(name, parent);
-            button.gameObject.AddComponent<Image>();
-            if (onClick != null) button.onClick.AddListener(onClick);
-            return button;
-        }
-
         static partial void GarageCore()
         {
             Part<GarageMain>("GarageMain", null);

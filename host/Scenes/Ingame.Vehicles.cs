@@ -16,28 +16,28 @@ namespace Host
             var follow = rule.followCamera;
             foreach (var name in VehicleCameras)
                 if (follow.ReturnCamera(name) == null) follow.cameraList.Add(new SmoothFollowData { name = name });
-            var cameras = VeAdd<CamerasCollect>("Cameras", null);
-            cameras.mainCamera = VeAdd<Camera>("Camera", follow.transform.Find("AnchorPoint"));
+            var cameras = Part<CamerasCollect>("Cameras", null);
+            cameras.mainCamera = Part<Camera>("Camera", follow.transform.Find("AnchorPoint"));
             cameras.mainCamera.tag = "MainCamera";
-            cameras.planeCamera = VeAdd<Camera>("PlaneCamera", cameras.transform);
+            cameras.planeCamera = Part<Camera>("PlaneCamera", cameras.transform);
             cameras.planeCamera.tag = "MainCamera";
             cameras.planeCamera.gameObject.SetActive(false);
-            cameras.rotaCamera = VeAdd<Camera>("RotaCamera", follow.touchRotate);
-            cameras.mainCamera_F = VeNew("MainCamera_F", cameras.transform);
+            cameras.rotaCamera = Part<Camera>("RotaCamera", follow.touchRotate);
+            cameras.mainCamera_F = Part("MainCamera_F", cameras.transform);
 
-            rule.skyCurvy = VeAdd<SkyCurvy>("SkyCurvy", null);
+            rule.skyCurvy = Part<SkyCurvy>("SkyCurvy", null);
             rule.skyCurvy.roads = new CurvySpline[0];
             rule.trafficSystem.cars = new[] { Player.BuildAsset(NpcCarPrefab) };
 
-            var bus = VeAdd<BusContainer>("BusContainer", null);
-            var loader = VeAdd<PeoplePrefabLoader>("PeoplePrefabLoader", bus.transform);
+            var bus = Part<BusContainer>("BusContainer", null);
+            var loader = Part<PeoplePrefabLoader>("PeoplePrefabLoader", bus.transform);
             bus.peoplePrefabLoader = loader.gameObject;
             loader.dancePeoplePrefabList_Student.Add(Resources.Load<GameObject>("Persons/Student").GetComponent<DancePeople>());
             loader.dancePeoplePrefabList_Teacher.Add(Resources.Load<GameObject>("Persons/Teacher").GetComponent<DancePeople>());
-            var count = VeAdd<NodeCalculate>("BusPeopleCount", rule.uiCtrl.transform);
+            var count = Part<NodeCalculate>("BusPeopleCount", rule.uiCtrl.transform);
             count.showtext = count.gameObject.AddComponent<Text>();
             foreach (var id in new[] { "OpenBusDoor", "OpenBackDoor", "Door", "TruckDoor1", "PlaneDoor", "CheckPointAnimation", "UIBusInfo", "SpeedLine" })
-                VeAdd<milaTor.Widget.UITween>(id, rule.uiCtrl.transform).tweenId = id;
+                Part<milaTor.Widget.UITween>(id, rule.uiCtrl.transform).tweenId = id;
         }
 
         static partial void VehiclePrefabs()
@@ -81,7 +81,7 @@ namespace Host
         static GameObject NpcCarPrefab()
         {
             var car = new GameObject("NpcCar", typeof(Rigidbody), typeof(BoxCollider)).AddComponent<NpcCar>();
-            car.ray = VeNew("Ray", car.transform).transform;
+            car.ray = Part("Ray", car.transform).transform;
             car.wheels = new Transform[0];
             return car.gameObject;
         }
@@ -94,7 +94,7 @@ namespace Host
         {
             var root = new GameObject(name, typeof(Rigidbody), typeof(RCCCarControllerV2));
             root.tag = "Player";
-            var park = VeAdd<BoxCollider>("ParkCube", root.transform);
+            var park = Part<BoxCollider>("ParkCube", root.transform);
             park.tag = "Player";
             var ctrl = root.AddComponent<T>();
             ctrl.VType = type;
@@ -109,29 +109,29 @@ namespace Host
             var t = car.transform;
             car.gameObject.AddComponent<PartyBus>();
             car.isTruck = type == VehicleMachineCtrl.VehicleType.Truck;
-            car.leftBackLight = VeNew("LeftLight", t);
-            car.rightBackLight = VeNew("RightLight", t);
-            car.backRunLight = VeNew("BackLight", t);
-            car.breakLight = VeNew("BreakLight", t);
-            car.nearLight = VeNew("NearLight", t);
-            car.farLight = VeNew("FarLight", t);
-            car.swperRight = VeNew("WiperRight", t).transform;
-            car.swperLeft = VeNew("WiperLeft", t).transform;
-            car.drivePerson = VeNew("Driver", t);
-            var cab = VeNew("Cab", t).transform;
-            car.leftFlashUiLight = VeAdd<Image>("LeftFlash", cab);
-            car.rightFlashUiLight = VeAdd<Image>("RightFlash", cab);
-            car.nearUiLight = VeAdd<Image>("NearLight", cab);
-            car.farUiLight = VeAdd<Image>("FarLight", cab);
-            car.noLightUi = VeAdd<Image>("NoLight", cab);
-            car.dirText = VeAdd<Text>("Dir", cab);
-            car.speedText = VeAdd<Text>("Speed", cab);
-            car.steeringWheel = VeNew("SteeringWheel", cab).transform;
-            car.insideSpeedArrow = VeNew("SpeedArrow", cab).transform;
-            car.insideRpmArrow = VeNew("RpmArrow", cab).transform;
-            car.insideWaterArrow = VeNew("WaterArrow", cab).transform;
-            car.radioui = VeAdd<CarInsideRadio>("Radio", cab);
-            car.radioui.bars = new[] { VeAdd<RectTransform>("Bar1", car.radioui.transform), VeAdd<RectTransform>("Bar2", car.radioui.transform) };
+            car.leftBackLight = Part("LeftLight", t);
+            car.rightBackLight = Part("RightLight", t);
+            car.backRunLight = Part("BackLight", t);
+            car.breakLight = Part("BreakLight", t);
+            car.nearLight = Part("NearLight", t);
+            car.farLight = Part("FarLight", t);
+            car.swperRight = Part("WiperRight", t).transform;
+            car.swperLeft = Part("WiperLeft", t).transform;
+            car.drivePerson = Part("Driver", t);
+            var cab = Part("Cab", t).transform;
+            car.leftFlashUiLight = Part<Image>("LeftFlash", cab);
+            car.rightFlashUiLight = Part<Image>("RightFlash", cab);
+            car.nearUiLight = Part<Image>("NearLight", cab);
+            car.farUiLight = Part<Image>("FarLight", cab);
+            car.noLightUi = Part<Image>("NoLight", cab);
+            car.dirText = Part<Text>("Dir", cab);
+            car.speedText = Part<Text>("Speed", cab);
+            car.steeringWheel = Part("SteeringWheel", cab).transform;
+            car.insideSpeedArrow = Part("SpeedArrow", cab).transform;
+            car.insideRpmArrow = Part("RpmArrow", cab).transform;
+            car.insideWaterArrow = Part("WaterArrow", cab).transform;
+            car.radioui = Part<CarInsideRadio>("Radio", cab);
+            car.radioui.bars = new[] { Part<RectTransform>("Bar1", car.radioui.transform), Part<RectTransform>("Bar2", car.radioui.transform) };
             car.contrlUIPrefab = ControlPanel<TruckUi>("TruckUI").gameObject;
             return car;
         }
@@ -145,11 +145,11 @@ namespace Host
             hold.cellTriggers = new ParkTriger[0];
             hold.InBodyCar = new System.Collections.Generic.List<VehicleMachineCtrl>();
             var trailer = body.AddComponent<Trailer>();
-            trailer.center = VeNew("Center", body.transform).transform;
-            trailer.leftBackLight = VeNew("LeftLight", body.transform);
-            trailer.rightBackLight = VeNew("RightLight", body.transform);
-            trailer.backRunLight = VeNew("BackLight", body.transform);
-            trailer.breakLight = VeNew("BreakLight", body.transform);
+            trailer.center = Part("Center", body.transform).transform;
+            trailer.leftBackLight = Part("LeftLight", body.transform);
+            trailer.rightBackLight = Part("RightLight", body.transform);
+            trailer.backRunLight = Part("BackLight", body.transform);
+            trailer.breakLight = Part("BreakLight", body.transform);
             return trailer;
         }
 
@@ -160,15 +160,15 @@ namespace Host
             var t = plane.transform;
             plane.gameObject.AddComponent<AirCraftController>();
             var state = plane.gameObject.AddComponent<AirCraftState>();
-            state.uper = VeNew("Uper", t).transform;
-            state.center = VeNew("Center", t).transform;
+            state.uper = Part("Uper", t).transform;
+            state.center = Part("Center", t).transform;
             var hold = plane.gameObject.AddComponent<ContainInfo>();
             hold.bodyName = "Plane";
             hold.cellTriggers = new ParkTriger[0];
             hold.InBodyCar = new System.Collections.Generic.List<VehicleMachineCtrl>();
             plane.gameObject.AddComponent<Animator>();
             plane.gameObject.AddComponent<PlaneDoorAnim>();
-            plane.cameraTarget_Door = VeNew("DoorCamera", t).transform;
+            plane.cameraTarget_Door = Part("DoorCamera", t).transform;
             plane.cameraTarget_Door.gameObject.AddComponent<OverrideLanvozaCamera>().cameraData = new SmoothFollowData { name = "Cam2", distance = 25 };
             plane.contrlUIPrefab = new GameObject("PlaneUI", typeof(RectTransform));
             return plane;
@@ -179,36 +179,36 @@ namespace Host
         {
             var truck = Vehicle<CraneTruckMachineCtrl>(name, VehicleMachineCtrl.VehicleType.Crane, "CarBack", "Cam2");
             var t = truck.transform;
-            truck.leftBackLight = VeNew("LeftLight", t);
-            truck.rightBackLight = VeNew("RightLight", t);
-            truck.backRunLight = VeNew("BackLight", t);
-            truck.breakLight = VeNew("BreakLight", t);
-            truck.nearLight = VeNew("NearLight", t);
-            truck.farLight = VeNew("FarLight", t);
-            truck.swperRight = VeNew("WiperRight", t).transform;
-            truck.swperLeft = VeNew("WiperLeft", t).transform;
+            truck.leftBackLight = Part("LeftLight", t);
+            truck.rightBackLight = Part("RightLight", t);
+            truck.backRunLight = Part("BackLight", t);
+            truck.breakLight = Part("BreakLight", t);
+            truck.nearLight = Part("NearLight", t);
+            truck.farLight = Part("FarLight", t);
+            truck.swperRight = Part("WiperRight", t).transform;
+            truck.swperLeft = Part("WiperLeft", t).transform;
             var ui = ControlPanel<CraneUI>("CraneUI");
             ui.changeControlbutton = StateButton("ChangeControlButton", ui.transform);
-            ui.craneControlRoot = VeNew("CraneControl", ui.transform, false);
-            ui.runControlRoot = VeNew("RunControl", ui.transform);
+            ui.craneControlRoot = Part("CraneControl", ui.transform, false);
+            ui.runControlRoot = Part("RunControl", ui.transform);
             truck.contrlUIPrefab = ui.gameObject;
 
             var crane = truck.craneControl = truck.gameObject.AddComponent<CraneControl>();
             crane.craneRotationItemSpeed = new Vector2(30, 20);
             crane.handerStretchItemSpeed = new Vector2(1, 3);
-            crane.craneRootItem = VeNew("CraneRoot", t).transform;
+            crane.craneRootItem = Part("CraneRoot", t).transform;
             crane.body = VeJoint<RotateLocalItem>("Body", crane.craneRootItem, VectorAxis.Axis.Y, 0, 360);
             crane.body.transform.localPosition = new Vector3(0, 3, 0);
             crane.hander = VeJoint<RotateLocalItem>("Hander", crane.body.transform, VectorAxis.Axis.X, 0, 80);
-            crane.discArmConnectTarget = VeNew("ArmTip", crane.hander.transform).transform;
+            crane.discArmConnectTarget = Part("ArmTip", crane.hander.transform).transform;
             crane.discArmConnectTarget.localPosition = new Vector3(0, 0, -10);
-            crane.discArmConnectRoot = VeNew("CordRoot", crane.craneRootItem).transform;
+            crane.discArmConnectRoot = Part("CordRoot", crane.craneRootItem).transform;
             crane.discArmConnectRoot.localEulerAngles = new Vector3(180, 0, 0);
             crane.discCrodItem = VeJoint<MoveLocalItem>("Cord", crane.discArmConnectRoot, VectorAxis.Axis.Y, 0, 30);
-            crane.disc = VeAdd<DiscControl>("Disc", crane.craneRootItem);
-            crane.disc.parkCenterTrigger = VeAdd<ParkTriger>("ParkCenter", crane.disc.transform);
-            crane.disc.discShadow = VeNew("Shadow", crane.disc.transform);
-            crane.moveSound = VeAdd<AudioSource>("MoveSound", t);
+            crane.disc = Part<DiscControl>("Disc", crane.craneRootItem);
+            crane.disc.parkCenterTrigger = Part<ParkTriger>("ParkCenter", crane.disc.transform);
+            crane.disc.discShadow = Part("Shadow", crane.disc.transform);
+            crane.moveSound = Part<AudioSource>("MoveSound", t);
             crane.openCraneSequenceAction = VeSequence("Open", t, crane.hander, 30, crane.discCrodItem, 3);
             crane.closeCraneSequenceAction = VeSequence("Close", t, crane.discCrodItem, 0, crane.body, 0, crane.hander, 0);
             return truck;
@@ -226,21 +226,21 @@ namespace Host
             ui.carLightButton = StateButton("CarLight", t);
             ui.engineButton = StateButton("Engine", t);
             ui.audioButton = StateButton("Audio", t);
-            ui.trumpetButton = VeAdd<Button>("Trumpet", t);
-            ui.cameraButton = VeAdd<Button>("Camera", t);
-            ui.dirText = VeAdd<Text>("Dir", t);
-            ui.speedText = VeAdd<Text>("Speed", t);
-            ui.audioMusicText = VeAdd<Text>("Music", t);
-            ui.speedArrow = VeNew("SpeedArrow", t).transform;
-            ui.rpmArrow = VeNew("RpmArrow", t).transform;
-            ui.waterArrow = VeNew("WaterArrow", t).transform;
+            ui.trumpetButton = Part<Button>("Trumpet", t);
+            ui.cameraButton = Part<Button>("Camera", t);
+            ui.dirText = Part<Text>("Dir", t);
+            ui.speedText = Part<Text>("Speed", t);
+            ui.audioMusicText = Part<Text>("Music", t);
+            ui.speedArrow = Part("SpeedArrow", t).transform;
+            ui.rpmArrow = Part("RpmArrow", t).transform;
+            ui.waterArrow = Part("WaterArrow", t).transform;
             return ui;
         }
 
         /// <summary>A TwoStateButton whose sprites are named "Normal", "Select" and "Third".</summary>
         static TwoStateButton StateButton(string name, Transform parent)
         {
-            var go = VeNew(name, parent);
+            var go = Part(name, parent);
             go.AddComponent<Image>();
             var button = go.AddComponent<TwoStateButton>();
             button.buttonName = name;
@@ -251,7 +251,7 @@ namespace Host
 
         static JointItemSequenceAction VeSequence(string name, Transform parent, params object[] itemsAndTargets)
         {
-            var sequence = VeAdd<JointItemSequenceAction>(name, parent);
+            var sequence = Part<JointItemSequenceAction>(name, parent);
             for (int i = 0; i < itemsAndTargets.Length; i += 2)
                 sequence.steps.Add(new JointItemSequenceAction.SequenceStep { item = (JointItem)itemsAndTargets[i], targetValue = (int)itemsAndTargets[i + 1] });
             return sequence;
@@ -259,23 +259,12 @@ namespace Host
 
         static T VeJoint<T>(string name, Transform parent, VectorAxis.Axis axis, float min, float max) where T : JointItem
         {
-            var item = VeAdd<T>(name, parent);
+            var item = Part<T>(name, parent);
             item.actionAxis = axis;
             item.actionLimit = new Vector2(min, max);
             return item;
         }
 
-        static GameObject VeNew(string name, Transform parent, bool active = true)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            go.SetActive(active);
-            return go;
-        }
 
-        static T VeAdd<T>(string name, Transform parent) where T : Component
-        {
-            return VeNew(name, parent).AddComponent<T>();
-        }
     }
 }

@@ -22,9 +22,9 @@ namespace Host
             var loading = new GameObject("Loading").AddComponent<global::Loading>();
             var animate = loading.gameObject.AddComponent<LoadingAnimate>();
             animate.loading = loading;
-            animate.car = StartChild(loading.gameObject, "Car").AddComponent<RectTransform>();
+            animate.car = Part("Car", loading.gameObject.transform).AddComponent<RectTransform>();
             var tips = loading.gameObject.AddComponent<ChangeTips>();
-            tips.tipsImage = StartChild(loading.gameObject, "Tips").AddComponent<Image>();
+            tips.tipsImage = Part("Tips", loading.gameObject.transform).AddComponent<Image>();
             tips.strs = new string[3];
             tips.tipsSprite = new[] { new Sprite { name = "Tip1" }, new Sprite { name = "Tip2" }, new Sprite { name = "Tip3" } };
         }
@@ -43,18 +43,11 @@ namespace Host
                 panel.AddComponent<Widget>();
                 panel.AddComponent<UITween>().tweenId = "SettingPanel";
                 var sound = panel.AddComponent<SoundSetting>();
-                sound.soundOnObj = StartChild(panel, "SoundOn");
-                sound.soundOffObj = StartChild(panel, "SoundOff");
-                panel.AddComponent<CtrlChoose>().yess = new[] { StartChild(panel, "Tick1"), StartChild(panel, "Tick2"), StartChild(panel, "Tick3") };
+                sound.soundOnObj = Part("SoundOn", panel.transform);
+                sound.soundOffObj = Part("SoundOff", panel.transform);
+                panel.AddComponent<CtrlChoose>().yess = new[] { Part("Tick1", panel.transform), Part("Tick2", panel.transform), Part("Tick3", panel.transform) };
                 return panel;
             });
-        }
-
-        static GameObject StartChild(GameObject parent, string name)
-        {
-            var child = new GameObject(name);
-            child.transform.SetParent(parent.transform, false);
-            return child;
         }
     }
 }

@@ -12,7 +12,7 @@ namespace Game.Tests
         {
             var bus = Host.GameScenes.Car("Bus", VehicleMachineCtrl.VehicleType.SmallCar);
             var door = bus.transform.Find("ParkCube").gameObject.AddComponent<BusRoadInfo>();
-            door.list = new[] { Rig.New("Kerb", bus.transform).transform, Rig.New("Step", bus.transform).transform };
+            door.list = new[] { Host.GameScenes.Part("Kerb", bus.transform).transform, Host.GameScenes.Part("Step", bus.transform).transform };
             door.list[0].localPosition = new Vector3(2, 0, 0);
             door.getOffPointList = new[] { door.list[0] };
             return bus;
@@ -20,10 +20,10 @@ namespace Game.Tests
 
         static PeoplePositions Spots(Transform parent, params Vector3[] spots)
         {
-            var positions = Rig.Add<PeoplePositions>("Spots", parent);
+            var positions = Host.GameScenes.Part<PeoplePositions>("Spots", parent);
             foreach (var spot in spots)
             {
-                var t = Rig.New("Spot", positions.transform).transform;
+                var t = Host.GameScenes.Part("Spot", positions.transform).transform;
                 t.position = spot;
                 positions.emptyGetInPosition.Add(t);
                 positions.emptyGetOffPosition.Add(t);
@@ -44,14 +44,14 @@ namespace Game.Tests
                 on.peoplePositions = Spots(step.transform, new Vector3(4, 0, 1), new Vector3(4, 0, -1));
                 on.waitPeopleCount = 2;
                 on.teachers = new DancePeople[0];
-                on.parents = Rig.New("Parents", step.transform);
+                on.parents = Host.GameScenes.Part("Parents", step.transform);
             }, step =>
             {
                 var off = step.AddComponent<GetOffBusNode>();
                 off.parkAre = Rig.Park("Stop", step.transform, new Vector3(0, 0, 50));
                 off.peoplePositions = Spots(step.transform, new Vector3(5, 0, 51), new Vector3(5, 0, 49));
                 off.peopleNumber = 2;
-                off.busStation = Rig.New("Station", step.transform);
+                off.busStation = Host.GameScenes.Part("Station", step.transform);
             }, Levels.Success);
             Player.Run(0.5f);
             var car = Object.FindObjectOfType<CarMachineCtrl>();
@@ -82,16 +82,16 @@ namespace Game.Tests
         public void AtABusStopThePassengersLeaveOneByOneWithTheDoorPanelAwayUntilTheLastIsOut()
         {
             Rig.Play(Rig.Wait);
-            var stop = Rig.New("BusStop");
+            var stop = Host.GameScenes.Part("BusStop");
             var area = Rig.Park("Stop", stop.transform, Vector3.zero);
             var unload = area.gameObject.AddComponent<BusParkMission>();
             unload.list = new System.Collections.Generic.List<DancePeople>();
             for (int i = 0; i < 6; i++) unload.list.Add(Host.GameScenes.Person("Student").GetComponent<DancePeople>());
-            var door = Rig.Add<BusRoadInfo>("ParkCube");
-            door.list = new[] { Rig.New("Door").transform, Rig.New("Out").transform };
+            var door = Host.GameScenes.Part<BusRoadInfo>("ParkCube");
+            door.list = new[] { Host.GameScenes.Part("Door").transform, Host.GameScenes.Part("Out").transform };
             door.list[1].position = new Vector3(1, 0, 0);
             bool over = false;
-            var listener = Rig.Add<NotificationListener>("Listener");
+            var listener = Host.GameScenes.Part<NotificationListener>("Listener");
             listener.onNote = () => over = true;
             NotificationCenter.DefaultCenter.AddObserver(listener, "BusPeopleGoInOver");
             Player.Step();
@@ -112,10 +112,10 @@ namespace Game.Tests
         [Fact]
         public void TheCrowdSpawnerPlacesItsPeopleAroundItsSpotsFacingIt()
         {
-            var crowd = Rig.Add<CrowdSpawner>("Crowd");
+            var crowd = Host.GameScenes.Part<CrowdSpawner>("Crowd");
             crowd.sizeOfCrowd = 5;
             crowd.options = new[] { Player.BuildAsset(() => Host.GameScenes.Person("Fan")) };
-            Rig.New("Spot", crowd.transform).transform.localPosition = new Vector3(0, 0, 30);
+            Host.GameScenes.Part("Spot", crowd.transform).transform.localPosition = new Vector3(0, 0, 30);
 
             Player.Step();
 

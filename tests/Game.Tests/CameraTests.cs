@@ -24,7 +24,7 @@ namespace Game.Tests
         {
             var truck = Drive();
             var follow = CarParkGameRule.single.followCamera;
-            var zone = Rig.Add<CameraTriggrt>("Zone");
+            var zone = Host.GameScenes.Part<CameraTriggrt>("Zone");
             Player.Step();
             var marker = truck.transform.Find("ParkCube").GetComponent<Collider>();
 
@@ -90,8 +90,8 @@ namespace Game.Tests
         [Fact]
         public void TouchTurnsTheOrbitCameraWithinItsPitchLimitsAndAResetBringsItBack()
         {
-            var orbit = Rig.Add<InGameCameraTouchCtrl>("Orbit");
-            orbit.rotaCamera = Rig.New("RotaCamera").transform;
+            var orbit = Host.GameScenes.Part<InGameCameraTouchCtrl>("Orbit");
+            orbit.rotaCamera = Host.GameScenes.Part("RotaCamera").transform;
             orbit.angle = new Vector3(30, 0, 0);
             orbit.useRota = false;
             Player.Step();

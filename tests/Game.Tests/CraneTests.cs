@@ -20,19 +20,19 @@ namespace Game.Tests
                 var map = new GameObject("Yard");
                 for (int i = 0; i < areas.Length; i++)
                 {
-                    var area = Rig.Add<ContainerArea>("Area" + i, map.transform);
+                    var area = Host.GameScenes.Part<ContainerArea>("Area" + i, map.transform);
                     area.transform.position = areas[i];
                     area.autoAdd = false;
-                    area.container = Rig.New("Container", area.transform);
-                    area.view = Rig.New("View", area.transform);
-                    Rig.Add<BoxCollider>("ParkCube", area.transform);
+                    area.container = Host.GameScenes.Part("Container", area.transform);
+                    area.view = Host.GameScenes.Part("View", area.transform);
+                    Host.GameScenes.Part<BoxCollider>("ParkCube", area.transform);
                 }
-                var box = Rig.Add<CargoBox>("Box", map.transform);
+                var box = Host.GameScenes.Part<CargoBox>("Box", map.transform);
                 box.transform.position = Pickup;
                 box.isCargoBox = true;
                 box.cargoSize = new Vector3(1, 1, 2);
                 box.gameObject.AddComponent<BoxCollider>();
-                box.triggerCombos = Rig.Add<CraneLimitTriggerCombos>("Combos", box.transform);
+                box.triggerCombos = Host.GameScenes.Part<CraneLimitTriggerCombos>("Combos", box.transform);
                 return map;
             });
         }
@@ -55,7 +55,7 @@ namespace Game.Tests
         {
             step.AddComponent<uteMapLoader>().mapNames = new[] { "CraneMap/Yard" };
             var mode = step.AddComponent<CraneMode>();
-            mode.loadPosition = Rig.Add<SpriteRenderer>("LoadPosition", step.transform).transform;
+            mode.loadPosition = Host.GameScenes.Part<SpriteRenderer>("LoadPosition", step.transform).transform;
             mode.containerAreas = new System.Collections.Generic.List<ContainerArea>();
         }
 
@@ -130,7 +130,7 @@ namespace Game.Tests
             Player.Run(3f);
             if (carrying)
             {
-                var box = Rig.Add<CargoBox>("Box");
+                var box = Host.GameScenes.Part<CargoBox>("Box");
                 box.cargoSize = new Vector3(1, 1, 2);
                 box.triggerCombos = box.gameObject.AddComponent<CraneLimitTriggerCombos>();
                 crane.disc.SendMessage("OnTriggerEnter", box.gameObject.AddComponent<BoxCollider>());
@@ -149,12 +149,12 @@ namespace Game.Tests
         public void TheSticksMoveOnlyTheDominantOrUnblockedJoints(float turn, float raise, bool touching, bool bodyMoves, bool armMoves)
         {
             var crane = PlayCrane(Wait).craneControl;
-            var combo = Rig.Add<CraneLimitTriggerCombos>("DiscCombo", crane.disc.transform);
+            var combo = Host.GameScenes.Part<CraneLimitTriggerCombos>("DiscCombo", crane.disc.transform);
             combo.bodyRotationBlock = new Vector2(1, 0);
             crane.disc.triggerCombos = new[] { combo };
             crane.GetComponent<CraneTruckMachineCtrl>().ui.changeControlbutton.button.onClick.Invoke();
             Player.Run(3f);
-            if (touching) combo.SendMessage("OnTriggerEnter", Rig.Add<BoxCollider>("Wall"));
+            if (touching) combo.SendMessage("OnTriggerEnter", Host.GameScenes.Part<BoxCollider>("Wall"));
             float body = crane.body.GetCurrentValue(), arm = crane.hander.GetCurrentValue();
 
             CnInputManager.SetAxis("CraneArmVertical", raise);
@@ -172,14 +172,14 @@ namespace Game.Tests
             Levels.Register(path, Levels.Start, step =>
             {
                 var node = step.AddComponent<CargoBoxMissionNode>();
-                node.view = Rig.New("View", step.transform);
-                node.CargoArea = Rig.New("CargoArea", step.transform);
+                node.view = Host.GameScenes.Part("View", step.transform);
+                node.CargoArea = Host.GameScenes.Part("CargoArea", step.transform);
                 node.isOnPlateBody = false;
                 node.forceParkOK = true;
-                var area = Rig.Add<ContainerArea>("ContainArea", step.transform);
+                var area = Host.GameScenes.Part<ContainerArea>("ContainArea", step.transform);
                 area.autoAdd = area.sendMassage = false;
-                area.container = Rig.New("Container", area.transform);
-                Rig.Add<CargoBox>("Box", step.transform).transform.position = new Vector3(0, 0, 3);
+                area.container = Host.GameScenes.Part("Container", area.transform);
+                Host.GameScenes.Part<CargoBox>("Box", step.transform).transform.position = new Vector3(0, 0, 3);
             }, Levels.Success);
             Levels.Play(GDEModeDataDataKeys.Mode_ForkliftLevel, 1);
 
@@ -202,7 +202,7 @@ namespace Game.Tests
             Main.Sington().GetNowModeLevelData(1).isCompleted = doneBefore;
             Levels.Play(GDEModeDataDataKeys.Mode_StoryLine, 1);
 
-            Rig.Add<SuccessNode>("LastStep").MissionStart();
+            Host.GameScenes.Part<SuccessNode>("LastStep").MissionStart();
             Player.Run(5f);
 
             var hud = (CraneModeInGameUI)CarParkGameRule.single.uiCtrl.GetNowModeUI();
@@ -222,7 +222,7 @@ namespace Game.Tests
                 var node = step.AddComponent<CraneAnimatorNode>();
                 node.itemId = id;
                 node.requireFinishAction = mustFinish;
-                var item = Rig.Add<CraneAnimatorItem>("Animator", step.transform);
+                var item = Host.GameScenes.Part<CraneAnimatorItem>("Animator", step.transform);
                 item.itemId = id;
                 var sequence = item.gameObject.AddComponent<JointItems.JointItemSequenceAction>();
                 joint = JointTests.Joint<MoveLocalItem>("Jib", item.transform, VectorAxis.Axis.Y, 0, 5, 1);
@@ -246,9 +246,9 @@ namespace Game.Tests
             ContainControlNode contain = null;
             PlayCrane(step =>
             {
-                contain = Rig.Add<ContainControlNode>("Contain", step.transform);
+                contain = Host.GameScenes.Part<ContainControlNode>("Contain", step.transform);
                 contain.containId = 3;
-                for (int i = 0; i < 3; i++) contain.sideItems.Add(Rig.New("Side" + i, contain.transform));
+                for (int i = 0; i < 3; i++) contain.sideItems.Add(Host.GameScenes.Part("Side" + i, contain.transform));
                 var open = step.AddComponent<ContainToggleNode>();
                 open.containId = 3;
                 open.targetStateFlag = true;

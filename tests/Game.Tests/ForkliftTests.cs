@@ -20,22 +20,15 @@ namespace Game.Tests
             area.updateTime = timed;
             area.boxNumberText = Label(go, "Number");
             area.remainTimeText = Label(go, "Time");
-            area.positions = Enumerable.Range(0, slots).Select(i => Child(go, "Slot" + i).transform).ToArray();
+            area.positions = Enumerable.Range(0, slots).Select(i => Host.GameScenes.Part("Slot" + i, go.transform).transform).ToArray();
             return area;
         }
 
         static Text Label(GameObject parent, string name)
         {
-            var text = Child(parent, name).AddComponent<Text>();
+            var text = Host.GameScenes.Part(name, parent.transform).AddComponent<Text>();
             text.gameObject.AddComponent<TranformScaleTween>();
             return text;
-        }
-
-        static GameObject Child(GameObject parent, string name)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            return go;
         }
 
         /// <summary>Step: put boxes of colour 0 in an area on the ground.</summary>
@@ -45,8 +38,8 @@ namespace Game.Tests
             node.needBoxNumber = boxes;
             node.isOnPlateBody = false;
             node.isOnGround = true;
-            node.view = Child(step, "View");
-            node.forkliftBoxArea = Area(Child(step, "Area"), 0, slots);
+            node.view = Host.GameScenes.Part("View", step.transform);
+            node.forkliftBoxArea = Area(Host.GameScenes.Part("Area", step.transform), 0, slots);
         };
 
         /// <summary>Boxes lying in the level, of the given colours.</summary>
@@ -54,7 +47,7 @@ namespace Game.Tests
         {
             for (int i = 0; i < ids.Length; i++)
             {
-                var box = Child(step, "Box" + i);
+                var box = Host.GameScenes.Part("Box" + i, step.transform);
                 box.tag = "ForkliftBox";
                 box.AddComponent<BoxCollider>();
                 box.AddComponent<Rigidbody>();
@@ -76,14 +69,14 @@ namespace Game.Tests
             var mode = step.AddComponent<ForkliftMode>();
             mode.forkliftBoxAreas = new System.Collections.Generic.List<ForkliftBoxArea>();
             mode.forkliftBoxAreasTime = new float[] { 10, 20, 30, 40, 50 };
-            for (int id = 4; id >= 0; id--) Area(Child(step, "Area" + id), id, 4, true);
+            for (int id = 4; id >= 0; id--) Area(Host.GameScenes.Part("Area" + id, step.transform), id, 4, true);
         }
 
         /// <summary>A trigger on the forks of the player's car that loads boxes.</summary>
         static ForkliftGoodPositionFix Forks(VehicleMachineCtrl car)
         {
-            var fix = Child(car.gameObject, "Forks").AddComponent<ForkliftGoodPositionFix>();
-            fix.fixPosition = Child(fix.gameObject, "FixPosition").transform;
+            var fix = Host.GameScenes.Part("Forks", car.gameObject.transform).AddComponent<ForkliftGoodPositionFix>();
+            fix.fixPosition = Host.GameScenes.Part("FixPosition", fix.gameObject.transform).transform;
             fix.fixPosition.localPosition = new Vector3(0, 1, 2);
             return fix;
         }
@@ -221,7 +214,7 @@ namespace Game.Tests
             var rule = PlayLevel(Levels.Start, Boxes(0));
             Levels.Car("Truck");
             var alarm = new GameObject("ParkedForklift").AddComponent<ForkliftAlarmControl>();
-            alarm.alarms.Add(Child(alarm.gameObject, "Alarm"));
+            alarm.alarms.Add(Host.GameScenes.Part("Alarm", alarm.gameObject.transform));
             Player.Run(1);
 
             Assert.False(alarm.alarms[0].activeSelf);

@@ -26,12 +26,12 @@ namespace Game.Tests
         {
             var plane = PlayPlane(step =>
             {
-                step.AddComponent<CraftLandTipAreaNode>().AreaTrigger = Rig.New("LandArea", step.transform);
+                step.AddComponent<CraftLandTipAreaNode>().AreaTrigger = Host.GameScenes.Part("LandArea", step.transform);
             }, step => step.AddComponent<DelayMission>().delayTime = 1, step =>
             {
                 var mode = step.AddComponent<PlaneMode>();
                 mode.MinDiatance = mode.MaxDiatance = 450;
-                mode.randomRingAdder = Rig.Add<RandomCheckPoint>("Rings", step.transform);
+                mode.randomRingAdder = Host.GameScenes.Part<RandomCheckPoint>("Rings", step.transform);
                 mode.randomRingAdder.ringPrefab = Rig.Ring("Ring");
                 mode.randomRingAdder.smallRingPrefab = Rig.Ring("Star");
                 mode.randomRingAdder.smallRingPrefab.GetComponent<Ring>().EnterSendMassage = "SmallPointEnterMessage";
@@ -62,9 +62,9 @@ namespace Game.Tests
         public void TheLandingAreaTakesThePlaneOverAndSetsItOnTheStand()
         {
             var plane = PlayPlane();
-            var stand = Rig.New("Stand");
+            var stand = Host.GameScenes.Part("Stand");
             stand.transform.position = new Vector3(30, 0, 50);
-            var park = Rig.Add<ParkPlane>("Landing");
+            var park = Host.GameScenes.Part<ParkPlane>("Landing");
             park.fixedPosition = stand.transform;
             park.moveTime = 2;
 
@@ -110,7 +110,7 @@ namespace Game.Tests
             System.Action creat;
             if (smallCar)
             {
-                var adder = Rig.Add<RandomRingAdder>("Rings");
+                var adder = Host.GameScenes.Part<RandomRingAdder>("Rings");
                 adder.roads = new[] { road };
                 adder.ringPrefab = ring;
                 adder.IntTarget(road.transform);
@@ -118,7 +118,7 @@ namespace Game.Tests
             }
             else
             {
-                var adder = Rig.Add<RandomCheckPoint>("Rings");
+                var adder = Host.GameScenes.Part<RandomCheckPoint>("Rings");
                 adder.roads = new[] { road };
                 adder.ringPrefab = adder.smallRingPrefab = ring;
                 adder.IntTarget(road.transform);

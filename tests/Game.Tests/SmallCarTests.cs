@@ -13,7 +13,7 @@ namespace Game.Tests
             {
                 var mode = step.AddComponent<SmallCarMode>();
                 mode.MinDiatance = mode.MaxDiatance = 100;
-                mode.randomRingAdder = Rig.Add<RandomRingAdder>("Rings", step.transform);
+                mode.randomRingAdder = Host.GameScenes.Part<RandomRingAdder>("Rings", step.transform);
                 mode.randomRingAdder.ringPrefab = Rig.Ring("Ring");
             }, Rig.Wait);
             var road = Rig.Road("Street", new Vector3(0, 0, 10), 30, 25);
@@ -46,8 +46,8 @@ namespace Game.Tests
         [InlineData(20f, 1, false)]
         public void ALaneTriggerStraightensASmallCarComingInAtAShallowAngle(float angle, int frontHits, bool straightened)
         {
-            var lane = Rig.Add<PositionFixedTrigger>("Lane");
-            lane.frontTrigger = Rig.Add<ParkTriger>("Front", lane.transform);
+            var lane = Host.GameScenes.Part<PositionFixedTrigger>("Lane");
+            lane.frontTrigger = Host.GameScenes.Part<ParkTriger>("Front", lane.transform);
             lane.frontTrigger.hitCount = frontHits;
             var car = new GameObject("SmallCar", typeof(Rigidbody));
             car.transform.position = new Vector3(1.5f, 0, 4);

@@ -19,13 +19,13 @@ namespace Game.Tests
                     var node = step.AddComponent<AnimatorViewNode>();
                     node.cameraViewName = "Side";
                     node.viewTargetId = 51;
-                    var target = Rig.Add<AnimatorViewTarget>("Gate", step.transform);
+                    var target = Host.GameScenes.Part<AnimatorViewTarget>("Gate", step.transform);
                     target.viewTargetId = 51;
                     target.viewTarget = target.transform;
                 }, step => step.AddComponent<PostNotificationNode>().message = "BusPeopleGoInOver",
                 step => step.AddComponent<CompleteOneMission>(), step => step.AddComponent<NoUseNode>(), Levels.Success);
             bool posted = false;
-            var listener = Rig.Add<NotificationListener>("Listener");
+            var listener = Host.GameScenes.Part<NotificationListener>("Listener");
             listener.onNote = () => posted = true;
             NotificationCenter.DefaultCenter.AddObserver(listener, "BusPeopleGoInOver");
             var follow = CarParkGameRule.single.followCamera;
@@ -61,7 +61,7 @@ namespace Game.Tests
                     body.pos = new Vector3(0, 0, 20 * i);
                 }
                 var put = step.AddComponent<PrePutObj>();
-                put.obj = Rig.New("Crate", step.transform);
+                put.obj = Host.GameScenes.Part("Crate", step.transform);
                 put.obj.transform.localPosition = new Vector3(0, 2, 18);
             }, Rig.Wait);
 

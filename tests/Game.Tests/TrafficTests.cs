@@ -28,7 +28,7 @@ namespace Game.Tests
             Random.InitState(7);
             var traffic = City(10);
             var points = traffic.GetComponentsInChildren<CreatCarTrigger>();
-            var range = Rig.Add<BoxCollider>("CarMainTrigger");
+            var range = Host.GameScenes.Part<BoxCollider>("CarMainTrigger");
 
             Assert.Equal(new[] { 0f, 10f, 20f, 30f, 40f, 50f, 60f, 70f, 80f, 90f }, points.Select(p => p.transform.position.z));
             Reach(points[2], range);
@@ -51,7 +51,7 @@ namespace Game.Tests
             Random.InitState(3);
             var traffic = City(2);
             var points = traffic.GetComponentsInChildren<CreatCarTrigger>();
-            var range = Rig.Add<BoxCollider>("CarMainTrigger");
+            var range = Host.GameScenes.Part<BoxCollider>("CarMainTrigger");
 
             for (int i = 0; i < 30; i++) points[i % points.Length].SendMessage("OnTriggerEnter", range);
             Assert.Equal(2, traffic.npcList.Count);
@@ -66,7 +66,7 @@ namespace Game.Tests
         public void AnItemRunsAlongItsSplineAndReportsTheEndOfAClampedRun()
         {
             var road = Rig.Road("Rail", Vector3.zero, 4, 10, false);
-            var item = Rig.Add<ItemFollowSpline>("Cart");
+            var item = Host.GameScenes.Part<ItemFollowSpline>("Cart");
             item.Spline = road;
             item.Speed = 10;
             bool over = false;
@@ -87,7 +87,7 @@ namespace Game.Tests
         [Fact]
         public void APathAiDrivesTheCarOverItsSplinesInTheirOwnDirectionsAndCallsBack()
         {
-            var car = Rig.Add<VehiclePathAI>("Car");
+            var car = Host.GameScenes.Part<VehiclePathAI>("Car");
             car.pathSplines.Add(Rig.Road("Out", Vector3.zero, 3, 5, false));
             car.pathSplines.Add(Rig.Road("Back", new Vector3(0, 0, 30), 3, -5, false));
             car.backwardFlagList.AddRange(new[] { false, true });
@@ -117,7 +117,7 @@ namespace Game.Tests
             ai.anchorPosition = car.transform;
             var path = car.gameObject.AddComponent<VehiclePositionAiPathControl>();
             path.aiControl = ai;
-            path.pathPoint = new System.Collections.Generic.List<Transform> { Rig.New("P1").transform, Rig.New("P2").transform };
+            path.pathPoint = new System.Collections.Generic.List<Transform> { Host.GameScenes.Part("P1").transform, Host.GameScenes.Part("P2").transform };
             path.pathPoint[0].position = new Vector3(5, 0, 30);
             path.pathPoint[1].position = new Vector3(15, 0, 60);
             path.middlePointCondition = new AiPointCondition { stopMaxDistance = 4, stopMaxSpeed = 100, speedDownDistacne = 4, brakeDistacne = 0, maxMotorInput = 1 };

@@ -13,8 +13,8 @@ namespace Game.Tests
             Rig.Play(step => Rig.Bring(step, 4, prefab), step =>
             {
                 var start = step.AddComponent<NoUseNode>();
-                var mode = Rig.Add<TruckMode>("Mode", step.transform);
-                var hook = Rig.Add<GetBodyNode>("Hook", step.transform);
+                var mode = Host.GameScenes.Part<TruckMode>("Mode", step.transform);
+                var hook = Host.GameScenes.Part<GetBodyNode>("Hook", step.transform);
                 hook.parkAre = Rig.Park("HookArea", hook.transform, new Vector3(0, 0, -6));
                 start.nextNodes.AddRange(new MissionNode[] { mode, hook });
                 var body = Host.GameScenes.TruckBody("Trailer");

@@ -10,23 +10,11 @@ namespace Game.Tests
     /// <summary>Small builders for level steps and props.</summary>
     internal static class Rig
     {
-        public static GameObject New(string name, Transform parent = null)
-        {
-            var go = new GameObject(name);
-            go.transform.SetParent(parent, false);
-            return go;
-        }
-
-        public static T Add<T>(string name, Transform parent = null) where T : Component
-        {
-            return New(name, parent).AddComponent<T>();
-        }
-
         /// <summary>An InstantiateCar step bringing a vehicle of carType (0 crane, 1 forklift, 2 plane, 3 small car, 4 truck).</summary>
         public static InstantiateCar Bring(GameObject step, int carType, VehicleMachineCtrl prefab = null)
         {
             var node = step.AddComponent<InstantiateCar>();
-            node.view = New("View", step.transform);
+            node.view = Host.GameScenes.Part("View", step.transform);
             node._carType = carType;
             node.plane = node.smallCar = node.truck = prefab;
             return node;
@@ -60,9 +48,9 @@ namespace Game.Tests
         /// <summary>A straight road along +z from start: control points every spacing; the last one leads back to the first when loop.</summary>
         public static FluffyUnderware.Curvy.CurvySpline Road(string name, Vector3 start, int points, float spacing, bool loop = true)
         {
-            var road = Add<FluffyUnderware.Curvy.CurvySpline>(name);
+            var road = Host.GameScenes.Part<FluffyUnderware.Curvy.CurvySpline>(name);
             for (int i = 0; i < points; i++)
-                Add<FluffyUnderware.Curvy.CurvySplineSegment>("CP" + i, road.transform).transform.position = start + Vector3.forward * spacing * i;
+                Host.GameScenes.Part<FluffyUnderware.Curvy.CurvySplineSegment>("CP" + i, road.transform).transform.position = start + Vector3.forward * spacing * i;
             var cps = road.ControlPoints;
             if (loop) cps[points - 1].gameObject.AddComponent<TrafficPointInfo>().nextSegments.Add(cps[0]);
             return road;
@@ -78,11 +66,11 @@ namespace Game.Tests
         /// <summary>A park area: a center trigger, four side triggers and the progress bar.</summary>
         public static ParkArea Park(string name, Transform parent, Vector3 position)
         {
-            var area = Add<ParkArea>(name, parent);
+            var area = Host.GameScenes.Part<ParkArea>(name, parent);
             area.transform.localPosition = position;
-            area.center = Add<ParkTriger>("Center", area.transform);
+            area.center = Host.GameScenes.Part<ParkTriger>("Center", area.transform);
             area.Sides = new ParkTriger[4];
-            for (int i = 0; i < 4; i++) area.Sides[i] = Add<ParkTriger>("Side" + i, area.transform);
+            for (int i = 0; i < 4; i++) area.Sides[i] = Host.GameScenes.Part<ParkTriger>("Side" + i, area.transform);
             area.parkinfo = Resources.Load<GameObject>("LoadBar/ParkInfo");
             return area;
         }
@@ -209,9 +197,9 @@ namespace Game.Tests
         public void TheTailLightsShowTheTurnWhileDrivingAndTheBrake(float steer, float drive, bool jump, bool right, bool left, bool brake)
         {
             var car = new GameObject("Car", typeof(Rigidbody)).AddComponent<CarLightsCtrl>();
-            car.rightLight = new[] { Rig.New("Right", car.transform) };
-            car.leftLight = new[] { Rig.New("Left", car.transform) };
-            car.breakLight = new[] { Rig.New("Brake", car.transform) };
+            car.rightLight = new[] { Host.GameScenes.Part("Right", car.transform) };
+            car.leftLight = new[] { Host.GameScenes.Part("Left", car.transform) };
+            car.breakLight = new[] { Host.GameScenes.Part("Brake", car.transform) };
             UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Horizontal", steer);
             UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Vertical", drive);
             if (jump) UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonDown("Jump");
@@ -228,8 +216,8 @@ namespace Game.Tests
         public void TheWheelButtonsDriveBrakeAndEaseTheSteering()
         {
             var car = new GameObject("Kart", typeof(Rigidbody)).AddComponent<VehicleControl>();
-            var front = Rig.Add<WheelCollider>("Front", car.transform);
-            var back = Rig.Add<WheelCollider>("Back", car.transform);
+            var front = Host.GameScenes.Part<WheelCollider>("Front", car.transform);
+            var back = Host.GameScenes.Part<WheelCollider>("Back", car.transform);
             car.steeringWheels = new[] { front };
             car.capstanWheels = new[] { back };
             car.allWheels = new[] { front, back };
@@ -264,7 +252,7 @@ namespace Game.Tests
             }, step => step.AddComponent<ChangeUserVehicleNode>(), step => step.AddComponent<DelayMission>().delayTime = 1, step =>
             {
                 step.transform.position = new Vector3(20, 0, 3);
-                step.AddComponent<ChangeUserVehicleByDiatanceNode>().view = Rig.New("View", step.transform);
+                step.AddComponent<ChangeUserVehicleByDiatanceNode>().view = Host.GameScenes.Part("View", step.transform);
             }, Rig.Wait);
             Player.Run(1f);
             var truck = UnityEngine.Object.FindObjectOfType<CarMachineCtrl>();
@@ -286,11 +274,11 @@ namespace Game.Tests
         [Fact]
         public void AFrozenCarRidesItsCarrierAndReleasedDrivesOffWithItsOwnMass()
         {
-            var carrier = Rig.New("Carrier");
+            var carrier = Host.GameScenes.Part("Carrier");
             var car = new GameObject("SmallCar", typeof(Rigidbody)).AddComponent<VehicleMachineCtrl>();
             car.GetComponent<Rigidbody>().mass = 1200;
-            var wheel = Rig.Add<WheelCollider>("Wheel", car.transform);
-            var shadow = Rig.Add<Projector>("Shadow", car.transform);
+            var wheel = Host.GameScenes.Part<WheelCollider>("Wheel", car.transform);
+            var shadow = Host.GameScenes.Part<Projector>("Shadow", car.transform);
             car.Init();
 
             car.SetFreesed(carrier.transform, true, true);

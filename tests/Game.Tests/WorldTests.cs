@@ -14,15 +14,15 @@ namespace Game.Tests
             Rig.Play(step => Rig.Bring(step, 4, car), Rig.Wait);
             Player.Run(0.5f);
             var marker = Object.FindObjectOfType<CarMachineCtrl>().transform.Find("ParkCube").GetComponent<Collider>();
-            var cover = Rig.Add<NoRainTrigger>("Tunnel");
-            cover.sceneChanger = Rig.Add<SceneChanger>("Weather");
-            cover.sceneChanger.rain = Rig.New("Rain");
+            var cover = Host.GameScenes.Part<NoRainTrigger>("Tunnel");
+            cover.sceneChanger = Host.GameScenes.Part<SceneChanger>("Weather");
+            cover.sceneChanger.rain = Host.GameScenes.Part("Rain");
             var weather = cover.sceneChanger.gameObject.AddComponent<WeatherCtrl>();
             weather.sky = new Material();
-            weather.snow1 = Rig.New("Snow1");
+            weather.snow1 = Host.GameScenes.Part("Snow1");
             weather.snow1.SetActive(false);
-            var lamp = Rig.Add<BreakCollisionItem>("Lamp");
-            var door = Rig.Add<MeshRenderer>("ColorDoor");
+            var lamp = Host.GameScenes.Part<BreakCollisionItem>("Lamp");
+            var door = Host.GameScenes.Part<MeshRenderer>("ColorDoor");
             door.sharedMaterial = new Material();
             door.gameObject.AddComponent<ColorDoor>();
             Player.Step();
@@ -52,7 +52,7 @@ namespace Game.Tests
         public void ARoadTileEnteredFromASideTurnsToOneOfItsExitsForThatSide(bool is90, float straight, float turned)
         {
             Host.GameScenes.Register();
-            var tile = Rig.Add<Map>("Tile");
+            var tile = Host.GameScenes.Part<Map>("Tile");
             tile.is90 = is90;
             var seen = new System.Collections.Generic.HashSet<float>();
 
@@ -71,9 +71,9 @@ namespace Game.Tests
         [Fact]
         public void TheSelectorGathersItsTypeUnderItAndItsConditionsCullTheResults()
         {
-            var root = Rig.New("Props");
-            foreach (var name in new[] { "Lamp_A", "Lamp_B", "Bench" }) Rig.Add<MeshRenderer>(name, Rig.New("Street", root.transform).transform);
-            Rig.Add<MeshRenderer>("Lamp_C", Rig.New("Park", root.transform).transform).transform.localPosition = Vector3.up * 3;
+            var root = Host.GameScenes.Part("Props");
+            foreach (var name in new[] { "Lamp_A", "Lamp_B", "Bench" }) Host.GameScenes.Part<MeshRenderer>(name, Host.GameScenes.Part("Street", root.transform).transform);
+            Host.GameScenes.Part<MeshRenderer>("Lamp_C", Host.GameScenes.Part("Park", root.transform).transform).transform.localPosition = Vector3.up * 3;
             var selector = root.AddComponent<Selector>();
             var names = root.AddComponent<SelectorNameCondition>();
             names.Reset();
@@ -95,10 +95,10 @@ namespace Game.Tests
         {
             bool loaded = false;
             Player.RegisterScene("Harbour", 9, () => loaded = true);
-            var city = Rig.Add<TwoCityScene>("City");
-            city.mainCity = Rig.New("Main"); city.sunCity = Rig.New("Sun"); city.AirPortFar = Rig.New("Far");
-            city.AirPortNear = Rig.New("Near"); city.islands = Rig.New("Islands"); city.water = Rig.New("Water");
-            Rig.Add<MultiScene>("Loader").sceneNames = new[] { "Harbour" };
+            var city = Host.GameScenes.Part<TwoCityScene>("City");
+            city.mainCity = Host.GameScenes.Part("Main"); city.sunCity = Host.GameScenes.Part("Sun"); city.AirPortFar = Host.GameScenes.Part("Far");
+            city.AirPortNear = Host.GameScenes.Part("Near"); city.islands = Host.GameScenes.Part("Islands"); city.water = Host.GameScenes.Part("Water");
+            Host.GameScenes.Part<MultiScene>("Loader").sceneNames = new[] { "Harbour" };
 
             Player.Step();
             Player.Step();
