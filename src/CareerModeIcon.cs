@@ -77,6 +77,7 @@ public class CareerModeIcon : ModePanelBase {
 
 
 		MasterAudio.PlaySound("Menu_Click01");
+		ModeInfo.GetSington().nowModeType=GDEModeDataDataKeys.Mode_StoryLine;
 		if (!islock) {
 			Main.Sington().GetNowModeData().nowlevel=level;
 			Main.Sington().GetNowModeData().nowLevelData=levelData;

@@ -90,6 +90,7 @@ public class CraneModeIcon : MonoBehaviour
         MasterAudio.PlaySound("Menu_Click01");
         if (!islock)
         {
+            ModeInfo.GetSington().nowModeType = GDEModeDataDataKeys.Mode_ForkliftChallenge;
             // Stores the chosen level on the current mode data before loading, so the in-game
             // scene reads it from there.
             Main.Sington().GetNowModeData().nowlevel = level;

@@ -59,6 +59,7 @@ public class EndlessMode : ModePanelBase
 
         if (!isLock)
         {
+            ModeInfo.GetSington().nowModeType = ExtensityMethodLibrary.ExtensityMethod.ParseEumn<GDEModeDataDataKeys>(modeData.Key);
             Loading.LoadScene("Garage", "Loading");
 
         }

@@ -48,7 +48,7 @@ public class LevelIcon : MonoBehaviour {
 
         // Skips the mode name plus six characters; the remainder of the key must parse as an int
         // or Parse throws.
-        int headIndex = ModeInfo.GetSington().GetNowModeData().modeName.Length + 6;
+        int headIndex = ModeInfo.GetSington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftLevel).modeName.Length + 6;
 
         level = int.Parse(data.Key.Remove(0, headIndex));
         starCount = data.nowStars;
@@ -110,6 +110,7 @@ public class LevelIcon : MonoBehaviour {
 		// Locked icons only play the click sound.
 		if (islock == false)
 		{
+			ModeInfo.GetSington().nowModeType = GDEModeDataDataKeys.Mode_ForkliftLevel;
 			Main.Sington().GetNowModeData().nowlevel = level;
 			Main.Sington().GetNowModeData().nowLevelData = data;
 			Loading.LoadScene(SRScenes.ingame.name, "Loading");

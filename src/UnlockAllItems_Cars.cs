@@ -39,6 +39,7 @@ public class UnlockAllItems_Cars : MonoBehaviour
         NotificationCenter.DefaultCenter.PostNotification(this, "FreashPage");
         NotificationCenter.DefaultCenter.PostNotification(this, "PurchaseRewardEvent");
         NotificationCenter.DefaultCenter.PostNotification(this, "VehicleUnlockFreshSelectGroup");
+        NotificationCenter.DefaultCenter.PostNotification(this, "InitLevels");
         FreshState();
     }
 }

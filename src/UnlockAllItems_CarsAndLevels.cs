@@ -21,6 +21,5 @@ public class UnlockAllItems_CarsAndLevels : UnlockAllItems_Cars
             levelDatas[i].isunlock = true;
         }
         base.UnlockSuccess();
-        levelSelect.InitLevels();
     }
 }

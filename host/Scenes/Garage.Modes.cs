@@ -30,6 +30,7 @@ namespace Host
             crane.leftButton = Click("Left", crane.transform, crane.OnLeft);
             crane.rightButton = Click("Right", crane.transform, crane.OnRight);
             Click("Buy", crane.transform, crane.OnClick);
+            crane.UpdateData(Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftChallenge));
 
             var forklift = Part<CraneMode_Pro>("ForkliftModePanel", root);
             forklift.maker = TileMaker(forklift.transform, Player.BuildAsset(() => LevelTile().gameObject), out forklift.mapPanel, out forklift.selectType1);
@@ -50,6 +51,7 @@ namespace Host
             endless.introInfo = Part<Text>("Intro", endless.transform);
             endless.tapToEnter = Part("TapToEnter", endless.transform);
             endless.gameObject.AddComponent<Button>().onClick.AddListener(endless.OnClick);
+            endless.UpdateData(Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_Plane));
 
             var models = Part<CraneModelShowPanel>("CraneModelShowPanel", root);
             models.modelSpace = Part("CraneModelPanel", models.transform).transform;

@@ -103,6 +103,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TheLevelSelectOpensAfterACareerWin()
+        {
+            var rule = Levels.Play(GDEModeDataDataKeys.Mode_StoryLine, 1);
+            NotificationCenter.DefaultCenter.PostNotification(null, "MissionComplete");
+            Player.Run(5);
+
+            Levels.Click(rule.uiCtrl.GetNowModeUI(), "Win/WinOverButton/LevelSelect");
+            Player.Run(2);
+
+            var select = Object.FindObjectOfType<LevelSelect>();
+            Assert.Equal(new[] { 1, 2 }, select.levelGroups[0].items.Select(icon => icon.level));
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
         public void ClickingALockedLevelStaysInTheLevelSelect()
         {
             var select = OpenLevelSelect();
@@ -217,6 +232,7 @@ namespace Game.Tests
             Player.Run(2);
 
             Assert.Equal(cars, Garage.garage.cars.TrueForAll(car => car.isunlock));
+            Assert.Equal(cars, select.levelGroups.TrueForAll(g => !g.unlockVehiclePanel.unlockTypesRoot.activeSelf));
             Assert.Equal(levels, select.levelGroups.TrueForAll(g => g.items.TrueForAll(icon => !icon.islock)));
             Assert.Equal(levels, Level("Forklift_Level6").isunlock);
             Assert.False(unlockAll.gameObject.activeSelf);

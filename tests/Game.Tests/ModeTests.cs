@@ -39,14 +39,32 @@ namespace Game.Tests
         static void OpenMode(GDEModeDataDataKeys mode)
         {
             ModeInfo.GetSington().nowModeType = mode;
+            OpenModes();
+        }
+
+        /// <summary>The garage of a new game, whose saved mode is the forklift levels.</summary>
+        static void OpenModes()
+        {
             OpenGarage();
             Player.Run(1);
+        }
+
+        /// <summary>Runs "ingame" until it starts, checks it plays that level of that mode, and that the mode is still the saved one after a restart.</summary>
+        void AssertPlaysAndKeeps(GDEModeDataDataKeys mode, string level)
+        {
+            Player.Run(1);
+            Assert.Equal(new[] { "Loading", "ingame" }, Loaded);
+            Assert.Equal(mode.ToString(), CarParkGameRule.single.modeData.Key);
+            Assert.Equal(level, CarParkGameRule.single.levelData.Key);
+            Assert.Empty(Errors);
+            Restart();
+            Assert.Equal(mode, ModeInfo.GetSington().nowModeType);
         }
 
         [Fact]
         public void ACareerLevelIsBoughtWithKeysWhenLockedAndPlayedWhenUnlocked()
         {
-            OpenMode(GDEModeDataDataKeys.Mode_StoryLine);
+            OpenModes();
             var tiles = Tiles<CareerModeIcon>("CareerModePanel");
             Assert.Equal(30, tiles.Count);
             Assert.False(tiles[0].lockimage.activeSelf);
@@ -59,9 +77,7 @@ namespace Game.Tests
             Assert.True(Level("CareerMode_Level3").isunlock);
             Click(tiles[2]);
 
-            Assert.Equal(new[] { "Loading", "ingame" }, Loaded);
-            Assert.Equal(3, Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_StoryLine).nowlevel);
-            Assert.Empty(Errors);
+            AssertPlaysAndKeeps(GDEModeDataDataKeys.Mode_StoryLine, "CareerMode_Level3");
         }
 
         [Theory]
@@ -70,7 +86,7 @@ namespace Game.Tests
         [InlineData(500, "RealMoney", true, 500, 1)]
         public void ACareerLevelShortOfKeysIsOfferedForCashOrDollars(int money, string pay, bool unlocked, int moneyAfter, int keysAfter)
         {
-            OpenMode(GDEModeDataDataKeys.Mode_StoryLine);
+            OpenModes();
             User.tokenKey = 1;
             User.money = money;
             var tile = Tiles<CareerModeIcon>("CareerModePanel")[2];
@@ -96,7 +112,8 @@ namespace Game.Tests
         [Fact]
         public void AnUnlockedCraneLevelIsPlayedAndALockedOneIsNot()
         {
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftChallenge);
+            Levels.Register(Levels.Path(GDEModeDataDataKeys.Mode_ForkliftChallenge, "ConstructionCrane_Level1"), Levels.Start);
+            OpenModes();
             var tiles = Tiles<CraneModeIcon>("CraneModePanel");
             Assert.Equal(4, tiles.Count);
             Assert.True(tiles[1].lockimage.activeSelf);
@@ -105,18 +122,14 @@ namespace Game.Tests
             Assert.Equal("Garage", SceneManager.GetActiveScene().name);
             Click(tiles[0]);
 
-            Assert.Equal(new[] { "Loading", "ingame" }, Loaded);
-            var mode = Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftChallenge);
-            Assert.Equal(1, mode.nowlevel);
-            Assert.Equal("ConstructionCrane_Level1", mode.nowLevelData.Key);
-            Assert.Empty(Errors);
+            AssertPlaysAndKeeps(GDEModeDataDataKeys.Mode_ForkliftChallenge, "ConstructionCrane_Level1");
         }
 
         [Fact]
         public void TheCraneModelGalleryPagesThroughTheModelsAndDarkensUnfinishedOnes()
         {
             Level("ConstructionCrane_Level2").isCompleted = true;
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftChallenge);
+            OpenModes();
             var gallery = Object.FindObjectOfType<CraneModelShowPanel>();
             Assert.Equal(new[] { true, false, false, false }, gallery.modelShows.Select(m => m.activeSelf));
             Assert.Equal(new[] { Color.black, Color.white, Color.black, Color.black },
@@ -137,10 +150,11 @@ namespace Game.Tests
         {
             Level("Forklift_Level1").nowStars = 3;
             Level("CareerMode_Level1").nowStars = 3;
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftLevel);
+            Levels.Register(Levels.Path(GDEModeDataDataKeys.Mode_ForkliftLevel, "Level1"), Levels.Start);
+            OpenMode(GDEModeDataDataKeys.Mode_StoryLine);
             var panel = Object.FindObjectOfType<CraneMode_Pro>();
             var tiles = Tiles<LevelIcon>("ForkliftModePanel");
-            Assert.Equal("1", tiles[0].levelText.text);
+            Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, tiles.Select(t => t.levelText.text));
             Assert.Equal(new[] { true, true, true }, tiles[0].starImages.Select(s => s.gameObject.activeSelf));
             Assert.True(tiles[1].lockimage.activeSelf);
             Assert.Equal(0.1f, panel.StarNumberFillImage.fillAmount, 3);
@@ -148,9 +162,7 @@ namespace Game.Tests
 
             Click(tiles[0]);
 
-            Assert.Equal(new[] { "Loading", "ingame" }, Loaded);
-            Assert.Equal("Forklift_Level1", Main.Sington().GetNowModeData().nowLevelData.Key);
-            Assert.Empty(Errors);
+            AssertPlaysAndKeeps(GDEModeDataDataKeys.Mode_ForkliftLevel, "Forklift_Level1");
         }
 
         [Theory]
@@ -161,7 +173,7 @@ namespace Game.Tests
         {
             Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftLevel).nowlevel = level;
 
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftLevel);
+            OpenModes();
 
             Assert.Equal(page, Object.FindObjectOfType<CraneMode_Pro>().selectType1.nowPage);
             Assert.Empty(Errors);
@@ -174,10 +186,11 @@ namespace Game.Tests
         [InlineData("CraneModePanel", "Buy", GDEModeDataDataKeys.Mode_ForkliftChallenge, 59, false, 59)]
         public void AModeCardBuysTheModeItShowsWithGold(string card, string button, GDEModeDataDataKeys mode, int gold, bool unlocked, int goldAfter)
         {
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftLevel);
+            OpenModes();
             User.gold = gold;
             var panel = GameObject.Find(card);
-            panel.SendMessage("UpdateData", Main.Sington().GetModeData(mode));
+            Assert.Equal(Main.Sington().GetModeData(mode).modeName_Show, Find<Text>("ModeName", card).text);
+            Assert.Equal(Main.Sington().GetModeData(mode).money.ToString(), Find<Text>("Price", card).text);
 
             Click(panel.transform, button == "" ? card : button);
             Player.Step();
@@ -193,18 +206,17 @@ namespace Game.Tests
         [Fact]
         public void AnUnlockedModeCardShowsItAndEntersTheGarageThroughLoading()
         {
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftLevel);
+            Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_Plane).isunlock = true;
+            OpenModes();
             var card = Object.FindObjectOfType<EndlessMode>();
-            var plane = Main.Sington().GetModeData(GDEModeDataDataKeys.Mode_Plane);
-            plane.isunlock = true;
 
-            card.UpdateData(plane);
             Assert.Equal("Plane Mode", card.modeNameText.text);
             Assert.False(card.lockObj.activeSelf);
             Assert.True(card.tapToEnter.activeSelf);
             Click(card);
 
             Assert.Equal(new[] { "Loading", "Garage" }, Loaded);
+            Assert.Equal(GDEModeDataDataKeys.Mode_Plane, ModeInfo.GetSington().nowModeType);
             Assert.Empty(Errors);
         }
 
@@ -226,7 +238,7 @@ namespace Game.Tests
         [Fact]
         public void TheModeSelectGoesBackToTheGarageAndTheLevelPanelShowsAndHides()
         {
-            OpenMode(GDEModeDataDataKeys.Mode_ForkliftLevel);
+            OpenModes();
             var levelPanel = LevelAndScenePanelControl.instance;
             Assert.False(levelPanel.isShow);
 
