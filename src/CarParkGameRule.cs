@@ -673,6 +673,7 @@ public class CarParkGameRule : MonoBehaviour
     void MissionComplete(NotificationCenter.Notification note)
     {
         levelData.isCompleted = true;
+        AchievementManager.GetSington().StoreValue_CraneModeLevelCompleteNumber();
         if (modeData.Key == GameDataEditor.GDEModeDataDataKeys.Mode_ForkliftCareer.ToString())
         {
             RewardMoney(levelData.money);

@@ -21,6 +21,8 @@ public class DailyBonusControl : SDKComponent
         {
             gainCoin = GetComponentInChildren<GainCoin>(true);
         }
+        // The top bar's red dot reads the prefs directly, so a new day resets them here too.
+        CheckNewDay();
     }
 
     static void CheckNewDay()

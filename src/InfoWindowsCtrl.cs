@@ -14,7 +14,7 @@ public class InfoWindowsCtrl : MonoBehaviour
         public string info;
         public string yesMethod;
         public bool onlyOkButton;
-        public string noMethod;
+        public string askedBy;
     }
 
     public static List<Info> infos = new List<Info>();
@@ -27,10 +27,11 @@ public class InfoWindowsCtrl : MonoBehaviour
 
     /// <summary>
     /// With onlyOkButton the window has a single OK that closes it and calls yesMethod if one is named.
+    /// askedBy names the target's method that asked for the window; No only closes it.
     /// </summary>
-    public static void AddInfo(GameObject target, string info, string yesMethod = "", bool onlyOkButton = true, string noMethod = "")
+    public static void AddInfo(GameObject target, string info, string yesMethod = "", bool onlyOkButton = true, string askedBy = "")
     {
-        infos.Add(new Info { target = target, info = info, yesMethod = yesMethod, onlyOkButton = onlyOkButton, noMethod = noMethod });
+        infos.Add(new Info { target = target, info = info, yesMethod = yesMethod, onlyOkButton = onlyOkButton, askedBy = askedBy });
     }
 
     void Update()
@@ -56,7 +57,7 @@ public class InfoWindowsCtrl : MonoBehaviour
 
     public void OnNo()
     {
-        Close(nowInfo == null ? null : nowInfo.noMethod);
+        Close(null);
     }
 
     void Close(string method)

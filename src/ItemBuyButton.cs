@@ -109,7 +109,7 @@ public class ItemBuyButton : MonoBehaviour {
 		}
 		else
 		{
-			// "GoShop" and "OnClick" name methods on this object that the info window can trigger.
+			// Yes sends "GoShop" to this object; "OnClick" names the method that asked.
 			InfoWindowsCtrl.AddInfo(this.gameObject, "Not enough cash!\nDo you wanna buy some?", "GoShop", false, "OnClick");
 		}
 	}

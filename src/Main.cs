@@ -122,12 +122,12 @@ public class Main : MonoBehaviour
 		// never drops below zero from here.
 		if (countOffset >= 0 || CheckEnoughtMoney(-countOffset, isGoldMoney, isTokenKey))
 		{
-			// These hooks run for cash only. A positive offset is a gain here, yet it is recorded
-			// as spend-cash achievement progress.
+			// These hooks run for cash only. A negative offset is a spend, recorded as spend-cash
+			// achievement progress.
 			if (!isGoldMoney && !isTokenKey)
 			{
-				if (countOffset > 0)
-					AchievementManager.GetSington().StoreValue_SpendCashNumber(countOffset);
+				if (countOffset < 0)
+					AchievementManager.GetSington().StoreValue_SpendCashNumber(-countOffset);
 				else
 					NotificationCenter.DefaultCenter.PostNotification(null, "DoCashScale");
 			}

@@ -43,12 +43,10 @@ namespace Game.Tests
             Assert.Equal("0.00/1.00", other.numberText.text);
             Assert.False(other.getButton.gameObject.activeSelf);
             Assert.True(other.waitButton.gameObject.activeSelf);
-            Assert.Equal("500.00/10000.00", panel.achievements[10].numberText.text);
+            Assert.Equal("0.00/10000.00", panel.achievements[10].numberText.text);
 
-            Press(Top.dailyButton);
-            SDKManager.Instance().TestSetRewardAdReady(true);
-            Click(Top.dailyPanel, "WatchAd");
-            SDKManager.Instance().TestSetRewardAdReady(false);
+            Click(Garage.garage, "PaintCustomButton/PaintCustomClick");
+            Click(Garage.garage.paintList.list[2].GetComponent<ItemBuyButton>(), "");
             Press(Top.achievementButton);
             Assert.Equal("1500.00/10000.00", panel.achievements[10].numberText.text);
             Assert.Empty(Errors);
@@ -216,13 +214,13 @@ namespace Game.Tests
         [Theory]
         [InlineData("0.99", 0.99f)]
         [InlineData("bus3_4.99", 4.99f)]
-        public void EarnedCashAndRealMoneyCountIntoTheirAchievements(string purchase, float dollars)
+        public void SpentCashAndRealMoneyCountIntoTheirAchievements(string purchase, float dollars)
         {
             Main.EarnMoney(1000);
             Main.Sington().SpendCash(300);
             AchievementManager.GetSington().StoreValue_SpendRealMoneyNumber(purchase);
 
-            Assert.Equal(1000f, Data(11).nowValue);
+            Assert.Equal(300f, Data(11).nowValue);
             Assert.Equal(dollars, Data(12).nowValue, 3);
         }
     }

@@ -94,6 +94,7 @@ namespace Game.Tests
             Assert.Same(box, area.currentCargoBox);
             Assert.False(crane.inOpenState);
             Assert.True(CarParkGameRule.single.uiCtrl.GetNowModeUI().win.activeSelf);
+            Assert.Equal(1f, Main.Sington().GetAchievementData("Achievement2").nowValue);
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 

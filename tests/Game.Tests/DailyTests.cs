@@ -88,6 +88,11 @@ namespace Game.Tests
             Assert.False(top.settingButton.redPoint.gameObject.activeSelf);
             Assert.False(top.dailyButton.redPoint.gameObject.activeSelf);
             Assert.True(top.achievementButton.redPoint.gameObject.activeSelf);
+
+            PlayerPrefs.SetString("DailyBonusDate", System.DateTime.Now.AddDays(-1).ToString("yyyyMMdd"));
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Garage");
+            Player.Run(0.5f);
+            Assert.True(Top.dailyButton.redPoint.gameObject.activeSelf);
             Assert.Empty(Errors);
         }
     }

@@ -63,8 +63,8 @@ namespace Game.Tests
             Assert.True(Child(garage, "car2").activeSelf);
             Assert.False(Child(garage, "car1").activeSelf);
             Assert.Equal("car1", User.nowcar);
-            Assert.Equal(new[] { true, true, false, false }, new[] { panel.coinUnlockRoot, panel.dollarUnlockRoot, panel.giftUnlockRoot, panel.watchUnlockRoot }.Select(g => g.activeInHierarchy));
-            Assert.Equal("30000", panel.coinPriceText.text);
+            Assert.Equal(new[] { true, true, true, true, false, false }, new[] { panel.coinUnlockRoot, panel.dollarUnlockRoot, panel.goldUnlockRoot, panel.tokenKeyUnlockRoot, panel.giftUnlockRoot, panel.watchUnlockRoot }.Select(g => g.activeInHierarchy));
+            Assert.Equal(new[] { "30000", "50", "30" }, new[] { panel.coinPriceText, panel.goldPriceText, panel.tokenKeyPriceText }.Select(t => t.text));
             Assert.Equal("$ 1.99", panel.dollarPrice.text);
             Assert.True(Child(garage, "CarButton_car2/Choosed").activeSelf);
             Assert.False(Child(garage, "CarButton_car1/Choosed").activeSelf);

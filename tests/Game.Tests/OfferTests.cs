@@ -19,6 +19,7 @@ namespace Game.Tests
             Assert.Equal("specialOffer1", offers.currentOffsetData.Key);
             Assert.Equal("$ 4.99", offers.unlockPanel.dollarPrice.text);
             Assert.Equal(new[] { "20000 Cash", "100 Gold" }, offers.layouts[1].itemInfoTexts.Select(t => t.text));
+            Assert.Equal(new[] { "$ 6.98", "29% OFF" }, new[] { offers.layouts[1].oldPriceText.text, offers.layouts[1].offerInfoValueText.text });
             Assert.True(offers.layouts[1].layoutRoot.activeSelf);
 
             Player.Run(1805, 5);

@@ -61,6 +61,10 @@ namespace Game.Tests
             Assert.Equal("car1_paint1", garage.GetNowCar().nowpaint.Key);
             Assert.Equal(new Color(0.1f, 0.4f, 0.9f, 1), bus.body.GetColor("_Color"));
             Assert.Equal("Not enough cash!\nDo you wanna buy some?", InfoShown());
+            Click(Object.FindObjectOfType<InfoWindowsCtrl>(), "Window/YesNo/No");
+            Assert.Null(InfoShown());
+            Click(item, "");
+            Player.Step();
             Click(Object.FindObjectOfType<InfoWindowsCtrl>(), "Window/YesNo/Yes");
             Assert.IsType<ShopPanel>(WidgetManager.Instance.GetWidget(WidgetName.ShopPanle));
             Assert.Null(InfoShown());
@@ -74,8 +78,10 @@ namespace Game.Tests
         [InlineData(900, false, false, true, false, false)]
         [InlineData(100, true, false, false, true, false)]
         [InlineData(40000, false, true, true, true, true)]
+        [InlineData(1200, false, false, true, false, false)]
         public void TheGarageBadgesShowWhatTheCashOrAnAdCanUnlock(int money, bool adReady, bool paint, bool tyre, bool upgrade, bool buyCar)
         {
+            garage.cars[0].paint_list[1].isunlock = true;
             Main.AdjustMoney(money - User.money, false, false, false);
             SDKManager.Instance().TestSetRewardAdReady(adReady);
             Player.Run(0.5f);
