@@ -245,6 +245,7 @@ public class CarParkGameRule : MonoBehaviour
             timeList[i] = time;
         }
         Invoke("PlayMusic", 0.1f);
+        ShowLevelTip();
         ChangeToLookMain();
         InvokeRepeating("FreashLookTarget", 0.2f, 1f);
         OnGameStart();

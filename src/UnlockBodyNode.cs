@@ -35,7 +35,7 @@ public class UnlockBodyNode : MissionNode
         PartyBus partyBus = UserVehicles.GetSington().nowUserCar.GetComponent<PartyBus>();
         if (partyBus.nowConnetBody != null)
         {
-            partyBus.nowConnetBody.GetComponent<VehicleMachineCtrl>().SetFreesed();
+            partyBus.nowConnetBody.GetComponent<VehicleMachineCtrl>().SetFreesed(null, false);
             partyBus.nowConnetBody.transform.SetParent(partyBus.transform.parent, true);
             partyBus.nowConnetBody = null;
         }

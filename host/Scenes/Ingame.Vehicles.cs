@@ -26,8 +26,10 @@ namespace Host
             cameras.mainCamera_F = Part("MainCamera_F", cameras.transform);
 
             rule.skyCurvy = Part<SkyCurvy>("SkyCurvy", null);
-            rule.skyCurvy.roads = new CurvySpline[0];
+            rule.skyCurvy.roads = new[] { LoopRoad("SkyRoad", rule.skyCurvy.transform, 50) };
             rule.trafficSystem.cars = new[] { Player.BuildAsset(NpcCarPrefab) };
+            LoopRoad("Road", rule.trafficSystem.transform, 0);
+            rule.trafficSystem.SendMessage("CreatPoints");
 
             var bus = Part<BusContainer>("BusContainer", null);
             var loader = Part<PeoplePrefabLoader>("PeoplePrefabLoader", bus.transform);
@@ -43,7 +45,10 @@ namespace Host
         static partial void VehiclePrefabs()
         {
             foreach (var car in new[] { "car1", "car2", "car3" })
+            {
                 Resources.Register("Bus/ConstructionCrane/" + car, () => CraneTruck("ConstructionCrane").gameObject);
+                Resources.Register("Bus/Forklift/" + car, () => Forklift("Forklift").gameObject);
+            }
             Resources.Register("CarTriggerPoint", () =>
             {
                 var point = new GameObject("CarTriggerPoint", typeof(BoxCollider)).AddComponent<CreatCarTrigger>();
@@ -54,6 +59,24 @@ namespace Host
                 Resources.Register("RoadMapData/" + road, () => RoadMapData(road == "90Road"));
             foreach (var person in new[] { "Student", "Teacher" })
                 Resources.Register("Persons/" + person, () => Person(person));
+        }
+
+        /// <summary>
+        /// A square loop road from the origin, 200 m a side, at height: a control point every 50 m, the last one
+        /// back on the first, where its TrafficPointInfo leads on.
+        /// </summary>
+        static CurvySpline LoopRoad(string name, Transform parent, float height)
+        {
+            var road = Part<CurvySpline>(name, parent);
+            var sides = new[] { Vector3.forward, Vector3.right, Vector3.back, Vector3.left };
+            var point = Vector3.up * height;
+            for (int i = 0; i <= 16; i++)
+            {
+                Part<CurvySplineSegment>("CP" + i, road.transform).transform.position = point;
+                point += sides[i / 4 % 4] * 50;
+            }
+            road.LastVisibleControlPoint.gameObject.AddComponent<TrafficPointInfo>().nextSegments.Add(road.FirstVisibleControlPoint);
+            return road;
         }
 
         /// <summary>The tiles' exits by entry side: straight on or turned, by rotation.</summary>
@@ -87,8 +110,8 @@ namespace Host
         }
 
         /// <summary>
-        /// A driven vehicle's root: rigidbody, car controller, the "ParkCube" marker the triggers look for,
-        /// tagged "Player", with its machine control of type T and camera list.
+        /// A driven vehicle's root: rigidbody, car controller and its addition brake, the "ParkCube" marker the
+        /// triggers look for, tagged "Player", with its machine control of type T and camera list.
         /// </summary>
         public static T Vehicle<T>(string name, VehicleMachineCtrl.VehicleType type, params string[] cameras) where T : VehicleMachineCtrl
         {
@@ -96,13 +119,17 @@ namespace Host
             root.tag = "Player";
             var park = Part<BoxCollider>("ParkCube", root.transform);
             park.tag = "Player";
+            root.AddComponent<VehicleAdditionBrake>().targetCar = root.GetComponent<RCCCarControllerV2>();
             var ctrl = root.AddComponent<T>();
             ctrl.VType = type;
             ctrl.cameraList = cameras;
             return ctrl;
         }
 
-        /// <summary>A truck, bus or small car with its lights, wipers, dashboard and control panel.</summary>
+        /// <summary>
+        /// A truck, bus or small car with its lights, wipers, dashboard and control panel, the range that meets the
+        /// traffic ("CarMainTrigger"), its turn and stop lamps and its wheels.
+        /// </summary>
         public static CarMachineCtrl Car(string name, VehicleMachineCtrl.VehicleType type = VehicleMachineCtrl.VehicleType.Truck)
         {
             var car = Vehicle<CarMachineCtrl>(name, type, "CarBack", "FristCamera", "Cam2");
@@ -133,6 +160,19 @@ namespace Host
             car.radioui = Part<CarInsideRadio>("Radio", cab);
             car.radioui.bars = new[] { Part<RectTransform>("Bar1", car.radioui.transform), Part<RectTransform>("Bar2", car.radioui.transform) };
             car.contrlUIPrefab = ControlPanel<TruckUi>("TruckUI").gameObject;
+            Part<BoxCollider>("CarMainTrigger", t).isTrigger = true;
+            var lamps = car.gameObject.AddComponent<CarLightsCtrl>();
+            lamps.leftLight = new[] { Part("LeftTurnLight", t) };
+            lamps.rightLight = new[] { Part("RightTurnLight", t) };
+            lamps.breakLight = new[] { Part("StopLight", t) };
+            var wheels = car.gameObject.AddComponent<VehicleControl>();
+            wheels.steeringWheels = new[] { Part<WheelCollider>("FrontWheel", t) };
+            wheels.capstanWheels = new[] { Part<WheelCollider>("BackWheel", t) };
+            wheels.allWheels = new[] { wheels.steeringWheels[0], wheels.capstanWheels[0] };
+            wheels.wheelObjects = new GameObject[0];
+            wheels.motorTorque = 100;
+            wheels.brakeTorque = 500;
+            wheels.maxSteeringAngle = 30;
             return car;
         }
 
@@ -141,6 +181,7 @@ namespace Host
         {
             var body = new GameObject(name, typeof(Rigidbody), typeof(VehicleMachineCtrl));
             body.tag = "TruckBody";
+            body.GetComponent<Rigidbody>().mass = 2000;
             var hold = body.AddComponent<ContainInfo>();
             hold.cellTriggers = new ParkTriger[0];
             hold.InBodyCar = new System.Collections.Generic.List<VehicleMachineCtrl>();
@@ -153,7 +194,10 @@ namespace Host
             return trailer;
         }
 
-        /// <summary>The plane: flight model, cargo hold ("Plane" body), door animation and the camera spot at the door.</summary>
+        /// <summary>
+        /// The plane: flight model, body (under "Uper", breaking off when destroyed) and its hit, fire and explosion
+        /// effects, cargo hold ("Plane" body), door animation and the camera spot at the door.
+        /// </summary>
         public static PlaneMachineCtrl Plane(string name)
         {
             var plane = Vehicle<PlaneMachineCtrl>(name, VehicleMachineCtrl.VehicleType.AirCraft, "CarBack", "PlaneInside");
@@ -161,7 +205,11 @@ namespace Host
             plane.gameObject.AddComponent<AirCraftController>();
             var state = plane.gameObject.AddComponent<AirCraftState>();
             state.uper = Part("Uper", t).transform;
+            state.breakBodys = new[] { Part<BoxCollider>("Body", state.uper).gameObject };
             state.center = Part("Center", t).transform;
+            state.hitEffect = Player.BuildAsset(() => new GameObject("HitEffect"));
+            state.fireEffct = Player.BuildAsset(() => new GameObject("FireEffect"));
+            state.expoEffct = Player.BuildAsset(() => new GameObject("Explosion"));
             var hold = plane.gameObject.AddComponent<ContainInfo>();
             hold.bodyName = "Plane";
             hold.cellTriggers = new ParkTriger[0];
@@ -172,6 +220,33 @@ namespace Host
             plane.cameraTarget_Door.gameObject.AddComponent<OverrideLanvozaCamera>().cameraData = new SmoothFollowData { name = "Cam2", distance = 25 };
             plane.contrlUIPrefab = new GameObject("PlaneUI", typeof(RectTransform));
             return plane;
+        }
+
+        /// <summary>
+        /// The forklift: drives like a truck; its lift carries the forks that load a box, and its guide ring and
+        /// alarm follow the nearest box.
+        /// </summary>
+        public static ForkliftMachineCtrl Forklift(string name)
+        {
+            var lift = Vehicle<ForkliftMachineCtrl>(name, VehicleMachineCtrl.VehicleType.ForkLift, "CarBack", "Cam2");
+            var t = lift.transform;
+            lift.leftBackLight = Part("LeftLight", t);
+            lift.rightBackLight = Part("RightLight", t);
+            lift.backRunLight = Part("BackLight", t);
+            lift.breakLight = Part("BreakLight", t);
+            lift.steeringWheel = Part("SteeringWheel", t).transform;
+            lift.contrlUIPrefab = ControlPanel<ForkliftUI>("ForkliftUI").gameObject;
+            var control = lift.forkliftControl = lift.gameObject.AddComponent<ForkliftControl>();
+            control.liftMoveItem = VeJoint<MoveLocalItem>("Lift", t, VectorAxis.Axis.Y, 0, 3);
+            control.liftItems.Add(control.liftMoveItem);
+            control.onTruckCamera = Part("OnTruckCamera", t, false).AddComponent<Camera>();
+            control.onGroundCamera = Part("OnGroundCamera", t, false).AddComponent<Camera>();
+            var forks = Part<ForkliftGoodPositionFix>("Forks", control.liftMoveItem.transform);
+            forks.fixPosition = Part("FixPosition", forks.transform).transform;
+            var alarm = lift.gameObject.AddComponent<ForkliftAlarmControl>();
+            alarm.quanLookAt = Part<QuanLookAt>("GuideRing", t);
+            alarm.alarms.Add(Part("Alarm", t));
+            return lift;
         }
 
         /// <summary>The crane truck: drives like a truck, and its crane unfolds, turns, raises, and lowers its cord.</summary>

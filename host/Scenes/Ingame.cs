@@ -23,15 +23,16 @@ namespace Host
             follow.touchCamera = Part<Camera>("Main Camera", follow.nunRotate);
             follow.touchCamera.tag = "MainCamera";
             cam.AddComponent<CarBackCameraDeal>();
+            cam.AddComponent<SmoothFollowCarBack>().useCameraList = new[] { "Cam2" };
+            cam.AddComponent<InGameCameraTouchCtrl>().rotaCamera = follow.touchRotate;
 
             var rule = new GameObject("CarParkGameRule").AddComponent<CarParkGameRule>();
             rule.followCamera = follow;
             rule.ingameMission = rule.gameObject.AddComponent<InGameMission>();
             rule.trafficSystem = Part<EasyTrafficSystem>("EasyTrafficSystem", null);
-            rule.trafficSystem.roads = new FluffyUnderware.Curvy.CurvySpline[0];
             rule.trafficSystem.cars = new GameObject[0];
             rule.trafficSystem.npcList = new List<NpcCar>();
-            rule.MusicList = new string[0];
+            rule.MusicList = new[] { "Highway", "Country" };
             rule.guidePointRewardRange = new Vector2(10, 20);
             rule.arrow = Part<MissionArrow>("MissionArrow", null);
             rule.arrow.arrowMat = new Material();
@@ -160,7 +161,9 @@ namespace Host
             map.gameObject.AddComponent<RectTransform>();
             map.points = new List<MiniMapPoint>();
             map.limits = new Transform[4];
-            for (int i = 0; i < 4; i++) map.limits[i] = Part("Limit" + i, map.transform).transform;
+            // The map is 100 units wide: its top, bottom, left and right edges.
+            var edges = new[] { Vector3.up, Vector3.down, Vector3.left, Vector3.right };
+            for (int i = 0; i < 4; i++) (map.limits[i] = Part("Limit" + i, map.transform).transform).localPosition = edges[i] * 50;
             map.map = Part<RectTransform>("Map", map.transform);
             map.center = Part<RectTransform>("Center", map.transform);
             map.drager = map.gameObject.AddComponent<ScrollRect>();

@@ -55,6 +55,7 @@ public class RCCCarControllerV2 : MonoBehaviour
 
     void FixedUpdate()
     {
+        if (Rigidbody.isKinematic) return;
         float dt = Time.fixedDeltaTime;
         float v = forwardSpeed;
         if (canControl && !AIController) ReadPlayerInput(v);

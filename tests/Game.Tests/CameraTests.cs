@@ -73,8 +73,6 @@ namespace Game.Tests
         {
             var truck = Drive();
             var follow = CarParkGameRule.single.followCamera;
-            var back = follow.gameObject.AddComponent<SmoothFollowCarBack>();
-            back.useCameraList = new[] { "Cam2" };
             follow.ChangeCameraByName("Cam2");
             Player.Run(3.5f);
 
@@ -90,11 +88,8 @@ namespace Game.Tests
         [Fact]
         public void TouchTurnsTheOrbitCameraWithinItsPitchLimitsAndAResetBringsItBack()
         {
-            var orbit = Host.GameScenes.Part<InGameCameraTouchCtrl>("Orbit");
-            orbit.rotaCamera = Host.GameScenes.Part("RotaCamera").transform;
-            orbit.angle = new Vector3(30, 0, 0);
-            orbit.useRota = false;
-            Player.Step();
+            Drive();
+            var orbit = CarParkGameRule.single.followCamera.GetComponent<InGameCameraTouchCtrl>();
 
             ETCInput.SetAxis("TY", -1000);
             ETCInput.SetAxis("TX", 100);
@@ -106,8 +101,9 @@ namespace Game.Tests
             NotificationCenter.DefaultCenter.PostNotification(null, "ResetCamera");
             Player.Run(0.1f);
 
-            Assert.Equal(new Vector3(30, 0, 0), orbit.angle);
-            Assert.Equal(30f, orbit.rotaCamera.eulerAngles.x, 0);
+            Assert.Equal(2f, orbit.angle.x);
+            Assert.InRange(orbit.angle.y, -1f, 0f);
+            Assert.InRange(orbit.rotaCamera.eulerAngles.x, 0f, 2f);
         }
     }
 }

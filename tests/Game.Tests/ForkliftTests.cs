@@ -72,13 +72,13 @@ namespace Game.Tests
             for (int id = 4; id >= 0; id--) Area(Host.GameScenes.Part("Area" + id, step.transform), id, 4, true);
         }
 
-        /// <summary>A trigger on the forks of the player's car that loads boxes.</summary>
-        static ForkliftGoodPositionFix Forks(VehicleMachineCtrl car)
+        /// <summary>Step: the level's forklift.</summary>
+        static readonly Action<GameObject> Forklift = step => Rig.Bring(step, 1);
+
+        /// <summary>The forks of the player's forklift.</summary>
+        static ForkliftGoodPositionFix Forks()
         {
-            var fix = Host.GameScenes.Part("Forks", car.gameObject.transform).AddComponent<ForkliftGoodPositionFix>();
-            fix.fixPosition = Host.GameScenes.Part("FixPosition", fix.gameObject.transform).transform;
-            fix.fixPosition.localPosition = new Vector3(0, 1, 2);
-            return fix;
+            return UserVehicles.GetSington().nowUserCar.GetComponentInChildren<ForkliftGoodPositionFix>();
         }
 
         static CarParkGameRule PlayLevel(params Action<GameObject>[] steps)
@@ -168,32 +168,35 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheForksLoadABoxAndLetItGoWhenItLeaves()
+        public void TheLevelsForkliftLoadsABoxOnItsForksAndDeliversIt()
         {
-            var rule = PlayLevel(Levels.Start, Boxes(0), Deliver(1, 1));
-            var car = Levels.Car();
-            var forks = Forks(car);
+            var rule = PlayLevel(Levels.Start, Forklift, Boxes(0), Deliver(1, 1), Levels.Success);
             Player.Run(1);
+            var forklift = UserVehicles.GetSington().nowUserCar.GetComponent<ForkliftMachineCtrl>();
+            var forks = Forks();
             var box = rule.levelInstantiateItem.GetComponentInChildren<ForkliftBox>();
 
             forks.SendMessage("OnTriggerEnter", box.GetComponent<Collider>());
-            Assert.True(box.isOnForklift);
-            Assert.True(box.Rigid.isKinematic);
+            Assert.True(box.isOnForklift && box.Rigid.isKinematic);
             Player.Run(1.2f);
             Assert.Equal(forks.fixPosition.position, box.transform.position);
             Assert.False(box.Rigid.isKinematic);
+            Assert.True(forklift.GetComponent<ForkliftAlarmControl>().alarms[0].activeSelf);
             forks.SendMessage("OnTriggerExit", box.GetComponent<Collider>());
-
             Assert.False(box.isOnForklift);
+            Drop(box, UnityEngine.Object.FindObjectOfType<ForkliftBoxArea>());
+            Player.Run(5);
+
+            Assert.True(rule.uiCtrl.GetNowModeUI().win.activeSelf);
             Assert.Empty(Errors);
         }
 
         [Fact]
         public void ABoxThatWasNeverLoadedCanLeaveTheForks()
         {
-            var rule = PlayChallenge(Levels.Start, Challenge, Boxes(0, 1));
-            var forks = Forks(Levels.Car());
+            var rule = PlayChallenge(Levels.Start, Forklift, Challenge, Boxes(0, 1));
             Player.Run(1);
+            var forks = Forks();
             var boxes = rule.levelInstantiateItem.GetComponentsInChildren<ForkliftBox>();
 
             forks.SendMessage("OnTriggerEnter", boxes[0].GetComponent<Collider>());
@@ -211,10 +214,10 @@ namespace Game.Tests
         [Fact]
         public void AForkliftAlarmStaysOffWhileThePlayerDrivesAnotherVehicle()
         {
-            var rule = PlayLevel(Levels.Start, Boxes(0));
+            var rule = PlayLevel(Levels.Start, Forklift, Boxes(0), Rig.Wait);
+            Player.Run(0.5f);
+            var alarm = UnityEngine.Object.FindObjectOfType<ForkliftAlarmControl>();
             Levels.Car("Truck");
-            var alarm = new GameObject("ParkedForklift").AddComponent<ForkliftAlarmControl>();
-            alarm.alarms.Add(Host.GameScenes.Part("Alarm", alarm.gameObject.transform));
             Player.Run(1);
 
             Assert.False(alarm.alarms[0].activeSelf);

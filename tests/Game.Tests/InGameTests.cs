@@ -63,6 +63,8 @@ namespace Game.Tests
                 Assert.Equal(1, started);
                 Assert.Equal("InGame_CareerMode", MasterAudio.OnlyPlaylistController.PlaylistName);
                 Assert.Equal(tip, GameObject.Find("Tip2(Clone)") != null);
+                Assert.Equal("Complete the task before time runs out", rule.uiCtrl.levelTipText.GetComponent<UnityEngine.UI.Text>().text);
+                Assert.False(rule.uiCtrl.TipButton.activeSelf);
                 Assert.Empty(Errors);
             }
             finally
@@ -258,13 +260,14 @@ namespace Game.Tests
         [Fact]
         public void TheArrowPointsAtTheOpenCheckpointWhichPaysAGuideReward()
         {
-            Levels.Register(Levels.Path(Level, "Level1"), Levels.Start, Checkpoint, Checkpoint);
+            Levels.Register(Levels.Path(Level, "Level1"), Levels.Start, step => { step.transform.position = new Vector3(20, 0, 30); Checkpoint(step); }, Checkpoint);
             var rule = Levels.Play(Level, 1);
             var car = Levels.Car();
             Player.Run(1.5f);
             var points = UnityEngine.Object.FindObjectsOfType<GuidePointNode>();
             Assert.Same(points[0].transform, rule.arrow.lookTarget);
             Assert.Contains(points[0].view.GetComponent<MiniMapPoint>(), MiniMap.single.points);
+            Assert.Equal(new Vector2(20, 30), points[0].view.GetComponent<MiniMapPoint>().inMiniMapUI.rectTransform.anchoredPosition);
             int before = Money;
 
             points[0].SendMessage("OnTriggerEnter", car.GetComponentInChildren<Collider>());

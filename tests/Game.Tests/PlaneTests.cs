@@ -37,13 +37,12 @@ namespace Game.Tests
                 mode.randomRingAdder.smallRingPrefab.GetComponent<Ring>().EnterSendMassage = "SmallPointEnterMessage";
             });
             var rule = CarParkGameRule.single;
-            var sky = Rig.Road("SkyRoad", Vector3.zero, 20, 100);
-            rule.skyCurvy.roads = new[] { sky };
+            var sky = rule.skyCurvy.roads[0];
             var mode = Object.FindObjectOfType<PlaneMode>();
             Player.Run(1f);
 
             var ring = mode.randomRingAdder.nowRing;
-            Assert.Equal(sky.ControlPoints[5].transform.position, ring.transform.position);
+            Assert.Equal(sky.ControlPoints[9].transform.position, ring.transform.position);
             Assert.InRange(rule.time, 44f, 45f);
             Assert.Contains(ring.transform, rule.ingameMission.mainTarget);
             Assert.True(Object.FindObjectOfType<CamerasCollect>().planeCamera.gameObject.activeSelf);
@@ -52,7 +51,7 @@ namespace Game.Tests
             Player.Step();
 
             Assert.True(ring == null);
-            Assert.Equal(sky.ControlPoints[10].transform.position, mode.randomRingAdder.nowRing.transform.position);
+            Assert.Equal(sky.ControlPoints[2].transform.position, mode.randomRingAdder.nowRing.transform.position);
             Assert.Equal(1, rule.ingameMission.completeMissionNumber);
             Assert.InRange(rule.time, 44.8f, 45f);
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
@@ -67,6 +66,7 @@ namespace Game.Tests
             var park = Host.GameScenes.Part<ParkPlane>("Landing");
             park.fixedPosition = stand.transform;
             park.moveTime = 2;
+            plane.GetComponent<Rigidbody>().velocity = plane.transform.forward * 50;
 
             park.SendMessage("OnTriggerEnter", plane.transform.Find("ParkCube").GetComponent<Collider>());
             Player.Run(2.2f);
@@ -76,6 +76,22 @@ namespace Game.Tests
             Assert.Equal(0f, flight.Throttle);
             Assert.True(plane.GetComponent<Rigidbody>().isKinematic);
             Assert.Equal(stand.transform.position, plane.transform.position);
+        }
+
+        [Fact]
+        public void ThreeHitsOnTheBodyDestroyThePlaneAndCrashTheLevel()
+        {
+            var plane = PlayPlane();
+            var body = plane.GetComponent<AirCraftState>().uper.GetComponentInChildren<Collider>();
+            var tower = Host.GameScenes.Part<BoxCollider>("Tower");
+
+            for (int i = 0; i < 3; i++) plane.SendMessage("OnCollisionEnter", new Collision(tower, Vector3.forward * 20, new ContactPoint(Vector3.zero, Vector3.back, body, tower)));
+            Player.Run(5.5f);
+
+            Assert.False(plane.gameObject.activeSelf);
+            Assert.Equal(2000f, GameObject.Find("Body(Clone)").GetComponent<Rigidbody>().mass);
+            Assert.Equal("CRASHED!", CarParkGameRule.single.uiCtrl.infoText.text);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 
         [Fact]

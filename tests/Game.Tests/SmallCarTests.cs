@@ -12,12 +12,11 @@ namespace Game.Tests
             var rule = Rig.Play(step => Rig.Bring(step, 3, car), step => step.AddComponent<DelayMission>().delayTime = 1, step =>
             {
                 var mode = step.AddComponent<SmallCarMode>();
-                mode.MinDiatance = mode.MaxDiatance = 100;
+                mode.MinDiatance = mode.MaxDiatance = 50;
                 mode.randomRingAdder = Host.GameScenes.Part<RandomRingAdder>("Rings", step.transform);
                 mode.randomRingAdder.ringPrefab = Rig.Ring("Ring");
             }, Rig.Wait);
-            var road = Rig.Road("Street", new Vector3(0, 0, 10), 30, 25);
-            rule.trafficSystem.roads = new[] { road };
+            var road = rule.trafficSystem.roads[0];
             var mode = Object.FindObjectOfType<SmallCarMode>();
             Player.Run(1.2f);
             var driver = UserVehicles.GetSington().nowUserCar.GetComponentInChildren<Collider>();
@@ -26,7 +25,7 @@ namespace Game.Tests
             for (int i = 1; i <= 2; i++)
             {
                 var ring = mode.randomRingAdder.nowRing;
-                Assert.Equal(road.ControlPoints[4 * i].transform.position, ring.transform.position);
+                Assert.Equal(road.ControlPoints[i].transform.position, ring.transform.position);
                 Assert.Equal(Vector3.back, ring.transform.forward);
                 ring.SendMessage("OnTriggerEnter", driver);
                 times.Add(rule.time);
@@ -34,9 +33,9 @@ namespace Game.Tests
             }
 
             Assert.Equal(2, rule.ingameMission.completeMissionNumber);
-            Assert.Equal(road.ControlPoints[12].transform.position, mode.randomRingAdder.nowRing.transform.position);
-            Assert.InRange(times[0], 9f, 10f);
-            Assert.Equal(new[] { 10f, 100f / 11 }, new[] { times[1], times[2] });
+            Assert.Equal(road.ControlPoints[3].transform.position, mode.randomRingAdder.nowRing.transform.position);
+            Assert.InRange(times[0], 4f, 5f);
+            Assert.Equal(new[] { 5f, 50f / 11 }, new[] { times[1], times[2] });
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 

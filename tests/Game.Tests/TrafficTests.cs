@@ -6,14 +6,15 @@ namespace Game.Tests
 {
     public class TrafficTests : GameTest
     {
-        static EasyTrafficSystem City(int maxNpc)
+        /// <summary>Drives the small car of a level through the scene's traffic; range is the car's CarMainTrigger.</summary>
+        static EasyTrafficSystem City(int maxNpc, out Collider range)
         {
-            Rig.Play(Rig.Wait);
+            var car = Rig.Prefab(() => Host.GameScenes.Car("SmallCar", VehicleMachineCtrl.VehicleType.SmallCar));
+            Rig.Play(step => Rig.Bring(step, 3, car), Rig.Wait);
             var traffic = CarParkGameRule.single.trafficSystem;
             traffic.maxNpc = maxNpc;
-            Rig.Road("Avenue", Vector3.zero, 6, 20).transform.SetParent(traffic.transform, false);
-            traffic.SendMessage("CreatPoints");
             Player.Run(1.2f);
+            range = UserVehicles.GetSington().nowUserCar.transform.Find("CarMainTrigger").GetComponent<Collider>();
             return traffic;
         }
 
@@ -26,22 +27,20 @@ namespace Game.Tests
         public void CarsSpawnAtTheRoadPointsThePlayerReachesAndDriveOnAlongTheRoad()
         {
             Random.InitState(7);
-            var traffic = City(10);
+            var traffic = City(10, out var range);
             var points = traffic.GetComponentsInChildren<CreatCarTrigger>();
-            var range = Host.GameScenes.Part<BoxCollider>("CarMainTrigger");
 
-            Assert.Equal(new[] { 0f, 10f, 20f, 30f, 40f, 50f, 60f, 70f, 80f, 90f }, points.Select(p => p.transform.position.z));
-            Reach(points[2], range);
+            Assert.Equal(80, points.Length);
+            Reach(points[78], range);
             var car = traffic.npcList.Single();
-            Assert.Equal(points[2].transform.position, car.transform.position);
-            Assert.Equal("CP2", car.target.name);
-            Player.Run(3f);
+            Assert.Equal(points[78].transform.position, car.transform.position);
+            Assert.Equal("CP16", car.target.name);
+            Player.Run(2f);
+            Assert.InRange(car.transform.position.x, 9f, 11f);
+            Player.Run(2f);
 
-            Assert.Equal(0f, car.transform.position.x, 3);
-            Assert.InRange(car.transform.position.z, 30f, 36f);
-            Assert.Equal("CP3", car.target.name);
-            Player.Run(14f);
-            Assert.Equal("CP0", car.target.name);
+            Assert.Equal("CP1", car.target.name);
+            Assert.InRange(car.transform.position.x, 0f, 6f);
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 
@@ -49,9 +48,8 @@ namespace Game.Tests
         public void TrafficStopsAtItsCapAndACarLeavingThePlayersRangeMakesRoom()
         {
             Random.InitState(3);
-            var traffic = City(2);
+            var traffic = City(2, out var range);
             var points = traffic.GetComponentsInChildren<CreatCarTrigger>();
-            var range = Host.GameScenes.Part<BoxCollider>("CarMainTrigger");
 
             for (int i = 0; i < 30; i++) points[i % points.Length].SendMessage("OnTriggerEnter", range);
             Assert.Equal(2, traffic.npcList.Count);

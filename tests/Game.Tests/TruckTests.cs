@@ -49,7 +49,8 @@ namespace Game.Tests
 
             Assert.Null(truck.GetComponent<PartyBus>().nowConnetBody);
             Assert.Null(trailer.transform.parent);
-            Assert.True(trailer.GetComponent<Rigidbody>().isKinematic);
+            Assert.False(trailer.GetComponent<Rigidbody>().isKinematic);
+            Assert.Equal(2000f, trailer.GetComponent<Rigidbody>().mass);
             Assert.False(yard.isActive);
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }

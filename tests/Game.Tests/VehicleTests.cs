@@ -93,7 +93,6 @@ namespace Game.Tests
         {
             var truck = Rig.Prefab(() => Host.GameScenes.Car("Truck"));
             Rig.Play(step => Rig.Bring(step, crane ? 0 : 4, truck), Rig.Wait);
-            CarParkGameRule.single.MusicList = new[] { "Highway", "Country" };
             Player.Run(0.5f);
             return UserVehicles.GetSington().nowUserCar.GetComponent<VehicleMachineCtrl>();
         }
@@ -172,20 +171,19 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(14f, 1f, 6.56f)]
-        [InlineData(2f, 1f, 1f)]
-        [InlineData(14f, 0f, 1f)]
+        [InlineData(4.5f, 1f, 1.31f)]
+        [InlineData(2f, 1f, 0.2f)]
+        [InlineData(4.5f, 0f, 0.2f)]
         public void TheAdditionBrakeSlowsAFastCarOnlyWhileItBrakes(float speed, float handbrake, float drop)
         {
-            var car = new GameObject("Car", typeof(Rigidbody)).AddComponent<RCCCarControllerV2>();
+            var car = Drive(false).GetComponent<RCCCarControllerV2>();
             car.canControl = false;
-            car.gameObject.AddComponent<VehicleAdditionBrake>().targetCar = car;
             car.GetComponent<Rigidbody>().velocity = Vector3.forward * speed;
             car.handbrakeInput = handbrake;
             Player.Step();
             float before = car.GetComponent<Rigidbody>().velocity.z;
 
-            Player.Run(1f);
+            Player.Run(0.2f);
 
             Assert.Equal(drop, before - car.GetComponent<Rigidbody>().velocity.z, 1);
         }
@@ -196,10 +194,7 @@ namespace Game.Tests
         [InlineData(-1f, 0f, true, false, false, true)]
         public void TheTailLightsShowTheTurnWhileDrivingAndTheBrake(float steer, float drive, bool jump, bool right, bool left, bool brake)
         {
-            var car = new GameObject("Car", typeof(Rigidbody)).AddComponent<CarLightsCtrl>();
-            car.rightLight = new[] { Host.GameScenes.Part("Right", car.transform) };
-            car.leftLight = new[] { Host.GameScenes.Part("Left", car.transform) };
-            car.breakLight = new[] { Host.GameScenes.Part("Brake", car.transform) };
+            var car = Drive(false).GetComponent<CarLightsCtrl>();
             UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Horizontal", steer);
             UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetAxis("Vertical", drive);
             if (jump) UnityStandardAssets.CrossPlatformInput.CrossPlatformInputManager.SetButtonDown("Jump");
@@ -215,18 +210,8 @@ namespace Game.Tests
         [Fact]
         public void TheWheelButtonsDriveBrakeAndEaseTheSteering()
         {
-            var car = new GameObject("Kart", typeof(Rigidbody)).AddComponent<VehicleControl>();
-            var front = Host.GameScenes.Part<WheelCollider>("Front", car.transform);
-            var back = Host.GameScenes.Part<WheelCollider>("Back", car.transform);
-            car.steeringWheels = new[] { front };
-            car.capstanWheels = new[] { back };
-            car.allWheels = new[] { front, back };
-            car.wheelObjects = new GameObject[0];
-            car.motorTorque = 100;
-            car.brakeTorque = 500;
-            car.normalBrakeTorque = 5;
-            car.maxSteeringAngle = 30;
-            Player.Step();
+            var car = Drive(false).GetComponent<VehicleControl>();
+            WheelCollider front = car.steeringWheels[0], back = car.capstanWheels[0];
 
             car.OnAcceleratorDown(-1);
             car.OnBrakeDown();
@@ -238,7 +223,7 @@ namespace Game.Tests
             car.OnBrakeUp();
             Player.Run(1f);
 
-            Assert.Equal(new[] { 0f, 5f, 30f }, new[] { back.motorTorque, front.brakeTorque, front.steerAngle });
+            Assert.Equal(new[] { 0f, 0f, 30f }, new[] { back.motorTorque, front.brakeTorque, front.steerAngle });
         }
 
         [Fact]
