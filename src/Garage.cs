@@ -64,6 +64,7 @@ public class Garage : MonoBehaviour
         NotificationCenter.DefaultCenter.AddObserver(this, "ChangeColor");
         NotificationCenter.DefaultCenter.AddObserver(this, "ChangeWheel");
         NotificationCenter.DefaultCenter.AddObserver(this, "FreashPage");
+        CustomTypeConfig.ChangeToState(customTypes, nowState);
         FreshCar();
         if (initWidgets)
         {

@@ -28,11 +28,12 @@ namespace Host
             top.settingPanel = Part<SoundSetting>("SettingPanel", top.transform);
             top.settingPanel.gameObject.AddComponent<UITween>().tweenId = "TopSettingPanel";
             Click("Back", top.settingPanel.transform, top.settingPanel.OnBack);
+            SoundToggle(top.settingPanel);
             top.dailyPanel = DailyBonus("DailyPanel", top.transform);
             top.dailyPanel.gameObject.AddComponent<UITween>().tweenId = "TopDailyPanel";
             top.achievementPanel = AchievementPanel("AchievementPanel", top.transform);
             top.achievementPanel.gameObject.SetActive(false);
-            top.shopPanel = ShopPanel("ShopPanel", top.transform);
+            top.shopPanel = ShopPanel("ShopPanel", top.transform, top.OnPanelBack);
             top.shopPanel.gameObject.AddComponent<UITween>().tweenId = "TopShopPanel";
 
             var check = Part<TopButtonsRedPointCheck>("TopButtonsRedPointCheck", bar.transform);

@@ -1,5 +1,6 @@
-// The garage scene's core: the garage with its cars, car buttons, custom menus, camera rig and car unlock panel.
+// The garage scene's core: the garage with its cars, car buttons, custom menus, camera rig, car unlock panel and music.
 using System.Collections.Generic;
+using GameDataEditor;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;
@@ -12,9 +13,11 @@ namespace Host
 
         static partial void GarageCore()
         {
-            Part<GarageMain>("GarageMain", null);
+            Part<GarageMain>("GarageMain", null).gameObject.AddComponent<BGMStayCtrl>();
             var garage = Part<Garage>("Garage", null);
             Transform root = garage.transform;
+            // The art that PartyBus loads without a type: a blank texture for each item of the store.
+            foreach (var item in GDEDataExtensions.GetDataList<GDEItemData>()) Resources.Register("CarTex/" + item.resouce, new Texture2D { name = item.resouce });
             foreach (string car in GarageCars)
             {
                 var control = Part<RCCCarControllerV2>(car, root);
@@ -32,6 +35,12 @@ namespace Host
                 button.clickButton = button.gameObject.AddComponent<Button>();
                 button.clickButton.onClick.AddListener(button.OnClick);
                 garage.carButtons.Add(button);
+
+                var menu = Part<CarMenuShow>("CarMenu", button.transform);
+                menu.selectImg = Part<Image>("Select", menu.transform);
+                menu.carImg = button.carView;
+                menu.unlockImg = Part<Image>("Unlock", menu.transform);
+                button.clickButton.onClick.AddListener(menu.click);
             }
             garage.paintList = ItemList("PaintList", root, ItemBuyButton.ItemType.paint);
             garage.wheelList = ItemList("WheelList", root, ItemBuyButton.ItemType.wheel);

@@ -186,6 +186,8 @@ namespace Host
             var hud = Part(name, canvas).AddComponent<T>();
             var t = hud.transform;
             IgButton("PauseButton", t, rule.ShowPause);
+            var skip = Part<SkipLevelButton>("SkipLevel", t);
+            skip.gameObject.AddComponent<Button>().onClick.AddListener(skip.OnClick);
             hud.pause = Part("Pause", t, false);
             IgButton("Resume", hud.pause.transform, rule.HidePause);
             IgButton("Reset", hud.pause.transform, rule.OnReset);

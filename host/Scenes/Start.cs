@@ -1,4 +1,5 @@
 // The first scenes: the cover, the loading screen and the city loaded beside the others; the settings panel.
+using System.Collections.Generic;
 using milaTor.Widget;
 using UnityEngine;
 using UnityEngine.UI;
@@ -14,6 +15,8 @@ namespace Host
             cover.AddComponent<Cover>();
             cover.AddComponent<UITween>().tweenId = "Cover";
             cover.AddComponent<BGMStayCtrl>();
+            var setting = Part<SettingBtn>("SettingBtn", cover.transform);
+            setting.gameObject.AddComponent<Button>().onClick.AddListener(setting.goSetting);
         }
 
         /// <summary>The loading screen: the loader, its animation and the tips.</summary>
@@ -29,10 +32,13 @@ namespace Host
             tips.tipsSprite = new[] { new Sprite { name = "Tip1" }, new Sprite { name = "Tip2" }, new Sprite { name = "Tip3" } };
         }
 
-        /// <summary>The city that CityScene loads beside the other scenes, kept across scene loads.</summary>
+        /// <summary>The city that CityScene loads beside the other scenes, kept across scene loads, with its sounds.</summary>
         public static void CraneCity()
         {
-            new GameObject("CraneCity").AddComponent<CityScene>().dontDestoy = true;
+            var city = new GameObject("CraneCity");
+            city.AddComponent<CityScene>().dontDestoy = true;
+            city.AddComponent<SoundOpenClose>().audioSource = new List<AudioSource>();
+            Part<AudioSource>("Ambient", city.transform);
         }
 
         static partial void StartPrefabs()
@@ -42,12 +48,25 @@ namespace Host
                 var panel = new GameObject("SettingPanel");
                 panel.AddComponent<Widget>();
                 panel.AddComponent<UITween>().tweenId = "SettingPanel";
-                var sound = panel.AddComponent<SoundSetting>();
-                sound.soundOnObj = Part("SoundOn", panel.transform);
-                sound.soundOffObj = Part("SoundOff", panel.transform);
-                panel.AddComponent<CtrlChoose>().yess = new[] { Part("Tick1", panel.transform), Part("Tick2", panel.transform), Part("Tick3", panel.transform) };
+                SoundToggle(panel.AddComponent<SoundSetting>());
+                var choose = panel.AddComponent<CtrlChoose>();
+                choose.yess = new[] { Tick("Ctrl1", panel.transform, choose.Choose1), Tick("Ctrl2", panel.transform, choose.Choose2), Tick("Ctrl3", panel.transform, choose.Choose3) };
                 return panel;
             });
+        }
+
+        /// <summary>The sound button of a settings panel, with the marks shown while sound is on or off.</summary>
+        static void SoundToggle(SoundSetting sound)
+        {
+            var button = Click("Sound", sound.transform, sound.ToggleSound).transform;
+            sound.soundOnObj = Part("SoundOn", button);
+            sound.soundOffObj = Part("SoundOff", button);
+        }
+
+        /// <summary>A control scheme button and its tick.</summary>
+        static GameObject Tick(string name, Transform parent, UnityEngine.Events.UnityAction choose)
+        {
+            return Part("Tick", Click(name, parent, choose).transform);
         }
     }
 }

@@ -2,6 +2,7 @@ using System.Linq;
 using GameDataEditor;
 using milaTor.Widget;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
@@ -21,28 +22,15 @@ namespace Game.Tests
             void Watched() { watched++; }
         }
 
-        static T Make<T>(string name, params System.Type[] with) where T : Component
-        {
-            var go = new GameObject(name, with);
-            return go.AddComponent<T>();
-        }
-
         [Fact]
         public void AnAdOfferWithoutAnAdSaysSoAndAWatchedAdSendsTheReward()
         {
-            var receiver = Make<Receiver>("Item");
-            var offer = Make<WatchAdUnLock>("WatchAdUnLock", typeof(UITween));
-            offer.info = Make<Text>("Info");
-            offer.itembuyText = Make<Text>("ItemBuy");
-            offer.buttonimage = Make<Image>("Watch");
-            offer.noad = new Sprite();
-            offer.havead = new Sprite();
-            Player.Step();
+            var receiver = new GameObject("Item").AddComponent<Receiver>();
+            var offer = Find<WatchAdUnLock>("WatchAdUnLock");
             offer.AddInfo(receiver.gameObject, "Unlock the wheel", "800", "Buy", "Watched");
-            Player.Step();
+            Player.Run(0.5f);
 
-            offer.OnWatchAd();
-            Player.Step();
+            Click(offer, "Body/WatchAd");
             Assert.Same(offer.noad, offer.buttonimage.sprite);
             Assert.Equal("No Ad Available PLEASE CHECK YOUR INTERNET CONNECTION.", InfoShown());
             Assert.Equal(0, receiver.watched);
@@ -50,7 +38,7 @@ namespace Game.Tests
             SDKManager.Instance().TestSetRewardAdReady(true);
             Player.Step();
             Assert.Same(offer.havead, offer.buttonimage.sprite);
-            offer.OnWatchAd();
+            Click(offer, "Body/WatchAd");
             Player.Run(1);
             SDKManager.Instance().TestSetRewardAdReady(false);
 
@@ -64,24 +52,12 @@ namespace Game.Tests
         [InlineData(true, 5300)]
         public void AnAdButtonShowsWhetherAnAdIsReadyAndAWatchedAdGivesCoins(bool adReady, int money)
         {
-            var gain = Make<WatchADGainCoin>("WatchADGainCoin");
-            gain.animoney = new GameObject("AniMoney", typeof(UITween));
-            gain.animoney.GetComponent<UITween>().tweenId = "animoney";
-            gain.animoney.SetActive(false);
-            var button = new GameObject("WatchAd");
-            button.SetActive(false);
-            var states = button.AddComponent<WatchAdWitchTwoStates_FlyReward>();
-            states.availableObject = new GameObject("Available");
-            states.noAvailableObject = new GameObject("NoAvailable");
-            var noAd = button.AddComponent<NoADAvailable>();
-            states.onNoAvailable.AddListener(noAd.OnClick);
-            states.OnReward.AddListener(() => gain.GainCount(300));
+            var gain = Find<WatchADGainCoin>("WatchADGainCoin");
+            var states = gain.GetComponentInChildren<WatchAdWitchTwoStates_FlyReward>();
             SDKManager.Instance().TestSetRewardAdReady(adReady);
-            button.SetActive(true);
             Player.Step();
 
-            states.OnClickWatchVideo();
-            Player.Step();
+            Click(gain, "WatchAd");
 
             Assert.Equal(adReady, states.availableObject.activeSelf);
             Assert.Equal(!adReady, states.noAvailableObject.activeSelf);
@@ -100,8 +76,9 @@ namespace Game.Tests
         public void RemoveAdsOpensTheShopOnlyWhileAdsAreOn(bool adsRemoved)
         {
             if (adsRemoved) SDKManager.Instance().CloseAdMobeInterstitialAllTheTime();
-            var button = Make<RemoveAdButton>("RemoveAd", typeof(Image));
+            SceneManager.LoadScene("Garage");
             Player.Step();
+            var button = Object.FindObjectOfType<RemoveAdButton>();
 
             button.OnPointerUp(null);
             Player.Step();
@@ -118,12 +95,12 @@ namespace Game.Tests
             const GDEModeDataDataKeys mode = GDEModeDataDataKeys.Mode_ForkliftLevel;
             Levels.Register(Levels.Path(mode, "Level1"), Levels.Start);
             Levels.Play(mode, 1);
-            var skip = Make<SkipLevelButton>("SkipLevel");
+            var skip = Object.FindObjectOfType<SkipLevelButton>();
             SDKManager.Instance().TestSetRewardAdReady(adReady);
             Player.Step();
 
             Assert.Equal(adReady ? Vector3.one : Vector3.zero, skip.transform.localScale);
-            if (adReady) skip.OnClick();
+            if (adReady) skip.GetComponent<Button>().onClick.Invoke();
             SDKManager.Instance().TestSetRewardAdReady(false);
 
             Assert.Equal(level, Main.Sington().GetNowModeData().nowlevel);
@@ -131,15 +108,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void RateUsShowsOnceAndNeverAgainAfterNever()
+        public void RateUsShowsOnceOpensTheStoreAndNeverShowsAgainAfterRating()
         {
-            var example = Make<RateUsExample>("RateUsExample");
+            var example = Find<RateUsExample>("RateUs");
 
-            example.Show();
-            example.Show();
-            Player.Step();
+            Click(example, "");
+            Click(example, "");
             Assert.Single(Object.FindObjectsOfType<RateUsManager>());
-            Click(Object.FindObjectOfType<RateUsManager>(), "Never");
+            Click(Object.FindObjectOfType<RateUsManager>(), "Rate");
+            Assert.Equal("market://search?q=pub:ZallalinGames", Application.lastOpenedURL);
             Player.Step();
             Assert.Null(Object.FindObjectOfType<RateUsManager>());
 
@@ -157,20 +134,10 @@ namespace Game.Tests
         [Fact]
         public void MoreGamesOpensThePublisherPageAndItsIconPlaysWhileAPromotionIsOn()
         {
-            Make<MoreGameButton_G>("MoreGames").OnPointerUp(null);
+            Find<MoreGameButton_G>("MoreGames").OnPointerUp(null);
             Assert.Equal("market://search?q=pub:ZallalinGames", Application.lastOpenedURL);
 
-            var icon = Make<MoreGameAnimation>("MoreGameAnimation");
-            icon.hasObject = new GameObject("Has");
-            icon.noObject = new GameObject("No");
-            icon.timeDuration = 2;
-            icon.yoAnimation = Make<UiAnimation>("Yo");
-            icon.yoAnimation.image = Make<Image>("Frames");
-            icon.yoAnimation.frames = new[] { new Sprite(), new Sprite() };
-            var shake = new GameObject("Shake", typeof(UITween));
-            shake.GetComponent<UITween>().tweenId = "melteviaShake";
-            shake.SetActive(false);
-            Player.Step();
+            var icon = Find<MoreGameAnimation>("MoreGames");
             Assert.True(icon.noObject.activeSelf);
             Assert.False(icon.hasObject.activeSelf);
 
@@ -181,9 +148,15 @@ namespace Game.Tests
             Player.Run(0.15f);
             Assert.Same(icon.yoAnimation.frames[1], icon.yoAnimation.image.sprite);
             Player.Run(0.2f);
-            Assert.True(shake.activeSelf);
+            Assert.Same(icon.yoAnimation.frames[0], icon.yoAnimation.image.sprite);
             PromotSystem.PromotSystemManagers.Instance().enablePromot = false;
             Assert.Empty(Errors);
+        }
+
+        static T Make<T>(string name, params System.Type[] with) where T : Component
+        {
+            var go = new GameObject(name, with);
+            return go.AddComponent<T>();
         }
 
         [Fact]

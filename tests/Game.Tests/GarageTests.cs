@@ -83,6 +83,8 @@ namespace Game.Tests
         public void ACustomMenuShowsItsListAndMovesTheCameraThere()
         {
             var camera = garage.garageCamera;
+            Player.Run(0.5f);
+            Assert.Equal(new[] { false, false, false }, new[] { garage.paintList, garage.wheelList, garage.boardList }.Select(l => l.gameObject.activeSelf));
             Click(garage, "PaintCustomButton/PaintCustomClick");
             Player.Run(1);
 
@@ -123,20 +125,10 @@ namespace Game.Tests
         [Fact]
         public void OnlyTheClickedCarMenuEntryShowsAsSelected()
         {
-            var entries = Enumerable.Range(0, 3).Select(i =>
-            {
-                var entry = new GameObject("CarMenu" + i).AddComponent<CarMenuShow>();
-                entry.selectImg = new GameObject("Select").AddComponent<Image>();
-                entry.carImg = new GameObject("Car").AddComponent<Image>();
-                entry.unlockImg = new GameObject("Lock").AddComponent<Image>();
-                return entry;
-            }).ToArray();
-            Player.Step();
+            Click(garage, "CarButton_car1");
+            Click(garage, "CarButton_car3");
 
-            entries[0].click();
-            entries[2].click();
-
-            Assert.Equal(new[] { false, false, true }, entries.Select(e => e.selectImg.enabled));
+            Assert.Equal(new[] { false, false, true }, garage.carButtons.Select(b => Child(b, "CarMenu/Select").GetComponent<Image>().enabled));
         }
     }
 }

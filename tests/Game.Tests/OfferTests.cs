@@ -83,49 +83,46 @@ namespace Game.Tests
         [Fact]
         public void ASpecialOfferButtonCreditsItsCoinsOnlyWhenPaid()
         {
-            var button = new GameObject("SpecialOfferButton").AddComponent<SpecialOfferButton>();
-            button.key = "specialoffer1_4.99";
-            button.AddCoin = 3000;
+            var panel = GameObject.Find("SpecialPanel");
 
-            button.ClickBuy();
+            Click(panel.transform, "SpecialOfferButton");
             Assert.Equal(5000, User.money);
             SDKManager.Instance().TestPayNextBill(true);
-            button.ClickBuy();
+            Click(panel.transform, "SpecialOfferButton");
+            Player.Run(0.5f);
 
-            Assert.Equal(8000, User.money);
+            Assert.Equal(25000, User.money);
+            Assert.False(panel.activeSelf);
         }
 
         [Fact]
-        public void AOneTimeProductRewardsOnceAndIsGoneAfterARestart()
+        public void TheRemoveAdsProductOfTheShopIsPaidOnceAndIsGoneAfterARestart()
         {
-            int rewards = 0;
-            var button = new GameObject("RemoveAds").AddComponent<USDBuyButton>();
-            button.buyKey = "removead_2.99";
-            button.id = "RemoveAds";
-            button.OnReward.AddListener(() => rewards++);
-            Player.Step();
+            var shop = Object.FindObjectOfType<TopPanel>().shopPanel;
 
-            button.ClickBuy();
-            Assert.Equal(0, rewards);
+            Click(shop, "RemoveAds");
+            Assert.True(SDKManager.Instance().isAdmobInterstitialOpen);
             SDKManager.Instance().TestPayNextBill(true);
-            button.ClickBuy();
-            Player.Step();
+            Click(shop, "RemoveAds");
 
-            Assert.Equal(1, rewards);
-            Assert.False(button);
+            Assert.Equal("removead_2.99", SDKManager.Instance().BilledItems.Last());
             Assert.False(SDKManager.Instance().isAdmobInterstitialOpen);
+            Assert.Null(shop.transform.Find("RemoveAds"));
             Restart();
-            var again = new GameObject("RemoveAds").AddComponent<USDBuyButton>();
-            again.id = "RemoveAds";
+            Host.GameScenes.Register();
+            SceneManager.LoadScene("Garage");
             Player.Step();
             Player.Step();
-            Assert.False(again);
+            Assert.Null(Object.FindObjectOfType<TopPanel>().shopPanel.transform.Find("RemoveAds"));
         }
 
         [Fact]
-        public void AfterTheFirstPurchaseTheGarageGivesItsGiftOnce()
+        public void AFirstCarBoughtWithDollarsBringsTheGiftOnceBackInTheGarage()
         {
-            Main.SellUnlockItems("removead".TryGetCustom<GDEUnLockItemData>());
+            Click(garage, "CarButton_car2");
+            SDKManager.Instance().TestPayNextBill(true);
+            Click(garage.carUnlockPanel, "Types/Dollar");
+            Assert.True(garage.cars[1].isunlock);
 
             SceneManager.LoadScene("Garage");
             Player.Run(2);
@@ -133,9 +130,12 @@ namespace Game.Tests
             Assert.Equal(105000, User.money);
             Assert.True(Garage.garage.cars[2].isunlock);
             Assert.False(Child(Garage.garage, "CarButton_car3/Lock").activeSelf);
-            WidgetManager.Instance.Push(WidgetName.CompositeShops, WidgetName.FirstPurchasePanel, true);
+            WidgetManager.Instance.Push(WidgetName.CompositeShops, WidgetName.ShopPanle, true);
             var shops = (CompositieWidget)WidgetManager.Instance.GetWidget(WidgetName.CompositeShops);
-            Assert.False(shops.tabWidgets.Single(t => t.widgetName == WidgetName.FirstPurchasePanel).gameObject.activeSelf);
+            Click(shops, "FirstPurchaseTab");
+            Assert.False(Child(shops, "ShopPanle").activeSelf);
+            Click(shops, "FirstPurchasePanel/Shop");
+            Assert.True(Child(shops, "ShopPanle").activeSelf);
             Restart();
             Host.GameScenes.Register();
             SceneManager.LoadScene("Garage");

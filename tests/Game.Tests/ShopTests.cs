@@ -36,14 +36,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void ABoughtPaintGoesOnTheCar()
+        public void ABoughtPaintAndWheelGoOnTheCar()
         {
             Click(OpenMenu("PaintCustom").list[1].GetComponent<ItemBuyButton>(), "");
+            Click(OpenMenu("WheelCustom").list[1].GetComponent<ItemBuyButton>(), "");
             var bus = Child(garage, "car1").GetComponent<PartyBus>();
 
             Assert.Equal("car1_paint2", garage.GetNowCar().nowpaint.Key);
             Click(garage, "OverviewButton/OverviewClick");
             Assert.Equal(new Color(0.9f, 0.1f, 0.1f, 1), bus.body.GetColor("_Color"));
+            Assert.Equal("wheel2", bus.wheel.GetTexture("_MainTex").name);
         }
 
         [Fact]
@@ -96,6 +98,11 @@ namespace Game.Tests
         [Fact]
         public void TheShopListsAPackPerCashRecordAndAnUnpaidBillCreditsNothing()
         {
+            var top = Object.FindObjectOfType<TopPanel>();
+            top.cashButton.onClick.Invoke();
+            Click(top.shopPanel, "Close");
+            Player.Run(0.5f);
+            Assert.False(top.shopPanel.gameObject.activeSelf);
             var shop = OpenShop();
 
             Assert.Equal(new[] { "cash1", "cash2", "cash3", "cash4", "cash5", "cash6" }, shop.cashButton.Select(b => b.name));

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using DarkTonic.MasterAudio;
 using milaTor.Widget;
 using UnityEngine;
@@ -10,30 +11,32 @@ namespace Game.Tests
 {
     public class StartTests : GameTest
     {
-        static GameObject[] Ticks()
+        /// <summary>Presses the cover's settings button and returns the settings panel it opens.</summary>
+        static SoundSetting OpenSettings()
         {
-            return new[] { new GameObject("Tick1"), new GameObject("Tick2"), new GameObject("Tick3") };
+            Object.FindObjectOfType<SettingBtn>().GetComponent<Button>().onClick.Invoke();
+            Player.Step();
+            return WidgetManager.Instance.GetWidget(WidgetName.SettingPanel).GetComponent<SoundSetting>();
+        }
+
+        static void Press(Component parent, string path)
+        {
+            parent.transform.Find(path).GetComponent<Button>().onClick.Invoke();
         }
 
         [Fact]
-        public void ChoosingTheSecondSchemeSavesItAndANewChooserReadsItBack()
+        public void ChoosingTheSecondSchemeSavesItAndTheSettingsShowItAfterARestart()
         {
-            var ticks = Ticks();
-            var chooser = new GameObject("CtrlChoose").AddComponent<CtrlChoose>();
-            chooser.yess = ticks;
-            Player.Step();
+            StartOnTheCover();
+            var panel = OpenSettings();
 
-            chooser.Choose2();
+            Press(panel, "Ctrl2");
 
             Assert.Equal(1, PlayerPrefs.GetInt("CtrlType"));
-            Assert.Equal(new[] { false, true, false }, System.Array.ConvertAll(ticks, t => t.activeSelf));
+            Assert.Equal(new[] { false, true, false }, new[] { "Ctrl1/Tick", "Ctrl2/Tick", "Ctrl3/Tick" }.Select(t => panel.transform.Find(t).gameObject.activeSelf));
             Restart();
-            var newTicks = Ticks();
-            var again = new GameObject("CtrlChoose").AddComponent<CtrlChoose>();
-            again.yess = newTicks;
-            Player.Step();
-            Assert.Equal(1, again.nowChoose);
-            Assert.True(newTicks[1].activeSelf);
+            StartOnTheCover();
+            Assert.True(OpenSettings().transform.Find("Ctrl2/Tick").gameObject.activeSelf);
             Assert.Empty(Errors);
         }
 
@@ -111,10 +114,11 @@ namespace Game.Tests
         }
 
         [Theory]
-        [InlineData(null, false)]
-        [InlineData("Cover", true)]
-        [InlineData("InGame", false)]
-        public void TheMenuMusicStartsUnlessItAlreadyPlays(string playing, bool keepsItsClip)
+        [InlineData(null, false, "Spalsh_CG")]
+        [InlineData("Cover", true, "Spalsh_CG")]
+        [InlineData("InGame", false, "Spalsh_CG")]
+        [InlineData("InGame", false, "Garage")]
+        public void TheMenuMusicStartsUnlessItAlreadyPlays(string playing, bool keepsItsClip, string scene)
         {
             MasterAudio.StopAllPlaylists();
             if (playing != null)
@@ -123,7 +127,8 @@ namespace Game.Tests
                 MasterAudio.TriggerPlaylistClip("Track2");
             }
 
-            StartOnTheCover();
+            Host.GameScenes.Register();
+            SceneManager.LoadScene(scene);
             Player.Run(0.5f);
 
             var music = MasterAudio.OnlyPlaylistController;
@@ -133,45 +138,31 @@ namespace Game.Tests
             MasterAudio.StopAllPlaylists();
         }
 
-        static AudioSource Speaker()
-        {
-            var speaker = new GameObject("Speaker").AddComponent<SoundOpenClose>();
-            speaker.audioSource = new List<AudioSource>();
-            var source = new GameObject("Source").AddComponent<AudioSource>();
-            source.transform.SetParent(speaker.transform, false);
-            return source;
-        }
-
         [Fact]
         public void TheSettingsButtonOpensThePanelWhereSoundIsTurnedOffForGoodAndOnAgain()
         {
-            Host.GameScenes.Register();
-            var button = new GameObject("SettingBtn").AddComponent<SettingBtn>();
-            var source = Speaker();
+            StartOnTheCover();
             Player.Run(1.5f);
+            var source = GameObject.Find("CraneCity").GetComponentInChildren<AudioSource>();
             Assert.True(source.enabled);
 
-            button.goSetting();
-            Player.Step();
-            var panel = WidgetManager.Instance.GetWidget(WidgetName.SettingPanel).GetComponent<SoundSetting>();
-            panel.ToggleSound();
+            var panel = OpenSettings();
+            Press(panel, "Sound");
             Assert.False(source.enabled);
             Assert.False(panel.soundOnObj.activeSelf);
             Assert.True(panel.soundOffObj.activeSelf);
-            button.goSetting();
+            Object.FindObjectOfType<SettingBtn>().GetComponent<Button>().onClick.Invoke();
             Player.Run(0.5f);
             Assert.Null(WidgetManager.Instance.GetWidget(WidgetName.SettingPanel));
 
             Restart();
-            Host.GameScenes.Register();
-            source = Speaker();
+            StartOnTheCover();
             Player.Run(1.5f);
+            source = GameObject.Find("CraneCity").GetComponentInChildren<AudioSource>();
             Assert.False(source.enabled);
-            new GameObject("SettingBtn").AddComponent<SettingBtn>().goSetting();
-            Player.Step();
-            panel = WidgetManager.Instance.GetWidget(WidgetName.SettingPanel).GetComponent<SoundSetting>();
+            panel = OpenSettings();
             Assert.True(panel.soundOffObj.activeSelf);
-            panel.ToggleSound();
+            Press(panel, "Sound");
             Assert.True(source.enabled);
             Assert.True(panel.soundOnObj.activeSelf);
             Assert.Empty(Errors);
