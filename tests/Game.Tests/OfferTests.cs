@@ -118,17 +118,23 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AFirstCarBoughtWithDollarsBringsTheGiftOnceBackInTheGarage()
+        public void AFirstOfferBoughtWithDollarsBringsTheGiftOnceBackInTheGarageAndACarBoughtWithCashDoesNot()
         {
+            User.money = 30000;
             Click(garage, "CarButton_car2");
-            SDKManager.Instance().TestPayNextBill(true);
-            Click(garage.carUnlockPanel, "Types/Dollar");
+            Click(garage.carUnlockPanel, "Types/Coin");
             Assert.True(garage.cars[1].isunlock);
+            SceneManager.LoadScene("Garage");
+            Player.Run(2);
+            Assert.Null(Object.FindObjectOfType<FirstPurchaseTipW>());
 
+            Click(Offers, "Timer");
+            SDKManager.Instance().TestPayNextBill(true);
+            Click(Offers.unlockPanel, "Types/Dollar");
             SceneManager.LoadScene("Garage");
             Player.Run(2);
 
-            Assert.Equal(105000, User.money);
+            Assert.Equal(100000, User.money);
             Assert.True(Garage.garage.cars[2].isunlock);
             Assert.False(Child(Garage.garage, "CarButton_car3/Lock").activeSelf);
             WidgetManager.Instance.Push(WidgetName.CompositeShops, WidgetName.ShopPanle, true);
@@ -141,7 +147,7 @@ namespace Game.Tests
             Host.GameScenes.Register();
             SceneManager.LoadScene("Garage");
             Player.Run(2);
-            Assert.Equal(105000, User.money);
+            Assert.Equal(100000, User.money);
             Assert.Null(Object.FindObjectOfType<FirstPurchaseTipW>());
             Assert.Empty(Errors);
         }
