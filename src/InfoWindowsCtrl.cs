@@ -14,7 +14,6 @@ public class InfoWindowsCtrl : MonoBehaviour
         public string info;
         public string yesMethod;
         public bool onlyOkButton;
-        public string askedBy;
     }
 
     public static List<Info> infos = new List<Info>();
@@ -31,7 +30,7 @@ public class InfoWindowsCtrl : MonoBehaviour
     /// </summary>
     public static void AddInfo(GameObject target, string info, string yesMethod = "", bool onlyOkButton = true, string askedBy = "")
     {
-        infos.Add(new Info { target = target, info = info, yesMethod = yesMethod, onlyOkButton = onlyOkButton, askedBy = askedBy });
+        infos.Add(new Info { target = target, info = info, yesMethod = yesMethod, onlyOkButton = onlyOkButton });
     }
 
     void Update()

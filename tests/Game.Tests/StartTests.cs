@@ -19,18 +19,13 @@ namespace Game.Tests
             return WidgetManager.Instance.GetWidget(WidgetName.SettingPanel).GetComponent<SoundSetting>();
         }
 
-        static void Press(Component parent, string path)
-        {
-            parent.transform.Find(path).GetComponent<Button>().onClick.Invoke();
-        }
-
         [Fact]
         public void ChoosingTheSecondSchemeSavesItAndTheSettingsShowItAfterARestart()
         {
             StartOnTheCover();
             var panel = OpenSettings();
 
-            Press(panel, "Ctrl2");
+            Levels.Click(panel, "Ctrl2");
 
             Assert.Equal(1, PlayerPrefs.GetInt("CtrlType"));
             Assert.Equal(new[] { false, true, false }, new[] { "Ctrl1/Tick", "Ctrl2/Tick", "Ctrl3/Tick" }.Select(t => panel.transform.Find(t).gameObject.activeSelf));
@@ -147,7 +142,7 @@ namespace Game.Tests
             Assert.True(source.enabled);
 
             var panel = OpenSettings();
-            Press(panel, "Sound");
+            Levels.Click(panel, "Sound");
             Assert.False(source.enabled);
             Assert.False(panel.soundOnObj.activeSelf);
             Assert.True(panel.soundOffObj.activeSelf);
@@ -162,7 +157,7 @@ namespace Game.Tests
             Assert.False(source.enabled);
             panel = OpenSettings();
             Assert.True(panel.soundOffObj.activeSelf);
-            Press(panel, "Sound");
+            Levels.Click(panel, "Sound");
             Assert.True(source.enabled);
             Assert.True(panel.soundOnObj.activeSelf);
             Assert.Empty(Errors);
