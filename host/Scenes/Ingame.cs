@@ -17,13 +17,16 @@ namespace Host
             var follow = cam.AddComponent<SmoothFollow>();
             follow.nowFollowData = new SmoothFollowData();
             follow.cameraList.Add(new SmoothFollowData { name = "CarBack" });
+            follow.cameraList.Add(new SmoothFollowData { name = "Reverse", angleOffset = new Vector3(0, 180, 0) });
             Part("AnchorPoint", cam.transform);
             follow.nunRotate = Part("NunRotate", cam.transform).transform;
             follow.touchRotate = Part("TouchRotate", cam.transform).transform;
             follow.touchCamera = Part<Camera>("Main Camera", follow.nunRotate);
             follow.touchCamera.tag = "MainCamera";
             cam.AddComponent<CarBackCameraDeal>();
-            cam.AddComponent<SmoothFollowCarBack>().useCameraList = new[] { "Cam2" };
+            var rear = cam.AddComponent<SmoothFollowCarBack>();
+            rear.cameraName = "Reverse";
+            rear.useCameraList = new[] { "CarBack", "CarBack_Far", "Cam2" };
             cam.AddComponent<InGameCameraTouchCtrl>().rotaCamera = follow.touchRotate;
 
             var rule = new GameObject("CarParkGameRule").AddComponent<CarParkGameRule>();

@@ -66,23 +66,24 @@ namespace Game.Tests
             Assert.Same(truck.transform, follow.target);
         }
 
-        [Theory]
-        [InlineData(-1f, "CarBack")]
-        [InlineData(1f, "Cam2")]
-        public void ReversingTurnsToTheRearViewAndDrivingOnTurnsBack(float drive, string view)
+        [Fact]
+        public void AReturnToTheDrivingViewStaysAndReversingTurnsToTheRearViewUntilDrivingOn()
         {
-            var truck = Drive();
+            Drive();
             var follow = CarParkGameRule.single.followCamera;
-            follow.ChangeCameraByName("Cam2");
+            follow.ChangeCameraByName("FristCamera");
             Player.Run(3.5f);
+            follow.ChangeCameraByName("CarBack", true);
+            Player.Run(2f);
+            Assert.Equal("CarBack", follow.nowFollowData.name);
 
             CnInputManager.SetAxis("Vertical", -1);
             Player.Run(2f);
-            Assert.Equal("CarBack", follow.nowFollowData.name);
-            CnInputManager.SetAxis("Vertical", drive);
+            Assert.Equal("Reverse", follow.nowFollowData.name);
+            CnInputManager.SetAxis("Vertical", 1);
             Player.Run(3f);
 
-            Assert.Equal(view, follow.nowFollowData.name);
+            Assert.Equal("CarBack", follow.nowFollowData.name);
         }
 
         [Fact]

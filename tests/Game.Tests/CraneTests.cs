@@ -99,6 +99,21 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void FoldingTheCraneAwayReturnsToTheDrivingView()
+        {
+            var truck = PlayCrane(Wait);
+            Player.Run(3f);
+
+            truck.ui.changeControlbutton.button.onClick.Invoke();
+            Player.Run(4f);
+            truck.ui.changeControlbutton.button.onClick.Invoke();
+            Player.Run(4f);
+
+            Assert.False(truck.craneControl.inOpenState);
+            Assert.Equal("CarBack", CarParkGameRule.single.followCamera.nowFollowData.name);
+        }
+
+        [Fact]
         public void TheYardShowsItsLowestAreaFirstAndTheNextOneEachTimeOneIsFilled()
         {
             Yard(new Vector3(0, 2, 0), new Vector3(5, 0.3f, 0), new Vector3(10, 0, 0));
