@@ -38,8 +38,8 @@ public class CraneMode_Pro : ModePanelBase
         {
             GDELevelDataData data;
             GDEDataExtensions.TryGetCustom<GDELevelDataData>(item, out data);
-            // Keys are matched by substring, so any key containing "Forklift" is included.
-            if (item.Contains("Forklift"))
+            // Only the forklift levels: keys that start with the forklift mode's name and "_".
+            if (item.StartsWith(ModeInfo.GetSington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftLevel).modeName + "_"))
             {
                 levelKeys.Add(item);
             }

@@ -12,8 +12,8 @@ namespace Game.Tests
         /// <summary>Plays forklift career level 1, its waves built from the given steps, and closes the preview.</summary>
         internal static CarParkGameRule PlayCareer(params Action<GameObject>[][] waves)
         {
-            Levels.Register(Levels.Path(Career, "WarehouseCareer_Level1"));
-            for (int i = 0; i < waves.Length; i++) Levels.Register(Levels.Path(Career, "WarehouseCareer_Level1_Wave" + (i + 1)), waves[i]);
+            Levels.Register(Levels.Path(Career, "ForkliftCareer_Level1"));
+            for (int i = 0; i < waves.Length; i++) Levels.Register(Levels.Path(Career, "ForkliftCareer_Level1_Wave" + (i + 1)), waves[i]);
             var rule = Levels.Play(Career, 1);
             Player.Run(1);
             Levels.Click(rule.uiCtrl.GetNowModeUI(), "Preview/Start");
@@ -24,8 +24,8 @@ namespace Game.Tests
         public void EachCareerWavePaysAndLoadsTheNextAndTheLastWinsTheLevel()
         {
             var wave = new Action<GameObject>[] { Levels.Start, ForkliftTests.Boxes(0), ForkliftTests.Deliver(1, 1), Levels.Success };
-            Levels.Register(Levels.Path(Career, "WarehouseCareer_Level2"));
-            Levels.Register(Levels.Path(Career, "WarehouseCareer_Level2_Wave1"), Levels.Start);
+            Levels.Register(Levels.Path(Career, "ForkliftCareer_Level2"));
+            Levels.Register(Levels.Path(Career, "ForkliftCareer_Level2_Wave1"), Levels.Start);
             var rule = PlayCareer(wave, wave, wave);
             Levels.Car();
             var hud = (CareerModeInGameUI)rule.uiCtrl.GetNowModeUI();
@@ -34,7 +34,7 @@ namespace Game.Tests
             {
                 Player.Run(1);
                 Assert.Equal(i + "/3", hud.waveInfoText.text);
-                Assert.Equal("WarehouseCareer_Level1_Wave" + i + "(Clone)", rule.levelInstantiateItem.name);
+                Assert.Equal("ForkliftCareer_Level1_Wave" + i + "(Clone)", rule.levelInstantiateItem.name);
                 var level = rule.levelInstantiateItem;
                 ForkliftTests.Drop(level.GetComponentInChildren<ForkliftBox>(), level.GetComponentInChildren<ForkliftBoxArea>());
                 Player.Run(2.5f);
@@ -46,14 +46,14 @@ namespace Game.Tests
             Assert.True(hud.win.activeSelf);
             Assert.Equal(before + 3 * 300 + 1000, Main.Sington().GetUserData().money);
             Assert.True(rule.missionData.isCompleted);
-            Assert.True("WarehouseCareer_Level2".TryGetCustom<GDEForkLiftCareerData>().isunlock);
+            Assert.True("ForkliftCareer_Level2".TryGetCustom<GDEForkLiftCareerData>().isunlock);
             Assert.Equal("Warehouse Shift 1", rule.uiCtrl.markShow.showName.text);
 
             Levels.Click(hud, "Win/WinOverButton/Next");
             Player.Run(1);
             Assert.Same(rule, CarParkGameRule.single);
             Assert.Equal(2, rule.modeData.nowlevel);
-            Assert.Equal("WarehouseCareer_Level2_Wave1(Clone)", rule.levelInstantiateItem.name);
+            Assert.Equal("ForkliftCareer_Level2_Wave1(Clone)", rule.levelInstantiateItem.name);
             Assert.Empty(Errors);
         }
     }
