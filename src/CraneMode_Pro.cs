@@ -34,12 +34,13 @@ public class CraneMode_Pro : ModePanelBase
 
         List<string> levelKeys = new List<string>();
         List<string> keys = GDEDataExtensions.GetKeysList<GDELevelDataData>();
+        // Only the forklift levels: keys that start with the forklift mode's name and "_".
+        string forkliftHead = ModeInfo.GetSington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftLevel).modeName + "_";
         foreach (var item in keys)
         {
             GDELevelDataData data;
             GDEDataExtensions.TryGetCustom<GDELevelDataData>(item, out data);
-            // Only the forklift levels: keys that start with the forklift mode's name and "_".
-            if (item.StartsWith(ModeInfo.GetSington().GetModeData(GDEModeDataDataKeys.Mode_ForkliftLevel).modeName + "_"))
+            if (item.StartsWith(forkliftHead))
             {
                 levelKeys.Add(item);
             }
