@@ -64,6 +64,8 @@ public class ForkliftMachineCtrl : VehicleMachineCtrl
         ui.leftFlashButton.GetComponent<Button>().onClick.AddListener(LeftFlash);
         ui.rightFlashButton.GetComponent<Button>().onClick.AddListener(RightFlash);
         ui.trumpetButton.onClick.AddListener(OnTrumpet);
+        ui.engineButton.GetComponent<Button>().onClick.AddListener(OnEngineStart);
+        ui.audioButton.GetComponent<Button>().onClick.AddListener(OnNextAudio);
         ui.cameraButton.onClick.AddListener(CameraNextChange);
 
         ctrlui = ui.GetComponent<CarControlUI>();

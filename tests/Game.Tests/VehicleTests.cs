@@ -141,6 +141,24 @@ namespace Game.Tests
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 
+        [Fact]
+        public void TheForkliftsEngineAndRadioButtonsWork()
+        {
+            Rig.Play(step => Rig.Bring(step, 1), Rig.Wait);
+            Player.Run(0.5f);
+            var car = UserVehicles.GetSington().nowUserCar.GetComponent<RCCCarControllerV2>();
+            var ui = UnityEngine.Object.FindObjectOfType<ForkliftUI>();
+
+            Assert.True(car.engineRunning);
+            Rig.Press(ui.engineButton);
+            Player.Step();
+            Assert.False(car.engineRunning);
+            Assert.Equal("Normal", Rig.Sprite(ui.engineButton));
+            Rig.Press(ui.audioButton);
+            Assert.Equal("COUNTRY", ui.audioMusicText.text);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
         [Theory]
         [InlineData("Left,Left", false, false)]
         [InlineData("Left,Right", false, true)]
