@@ -78,6 +78,10 @@ public class CameraTriggrt : MonoBehaviour {
 			{
 				oldCameraName = scamera.nowFollowData.name;
 				scamera.ChangeCameraByName(cameraName);
+				if (autoBack)
+				{
+					Invoke("AutoBack", 3f);
+				}
 			}
 		}
 	}

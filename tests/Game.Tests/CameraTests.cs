@@ -42,6 +42,22 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AZoneThatTurnsBackByItselfRestoresTheViewAfterThreeSeconds()
+        {
+            var truck = Drive();
+            var follow = CarParkGameRule.single.followCamera;
+            var zone = Host.GameScenes.Part<CameraTriggrt>("Zone");
+            zone.autoBack = true;
+            Player.Step();
+
+            zone.SendMessage("OnTriggerEnter", truck.transform.Find("ParkCube").GetComponent<Collider>());
+            Assert.Equal("Cam2", follow.nowFollowData.name);
+            Player.Run(3.1f);
+
+            Assert.Equal("CarBack", follow.nowFollowData.name);
+        }
+
+        [Fact]
         public void APresetIsCopiedWhenChosenAndAnUnknownNameKeepsTheCurrentView()
         {
             Drive();
