@@ -212,7 +212,7 @@ public class CarButtonDrag : PageSelect, IPointerUpHandler,IDragHandler , IPoint
 			{
 				rectTransfrom.anchoredPosition = Vector2.Lerp(
 					rectTransfrom.anchoredPosition, 
-					new Vector2(oldAnchoredPosition.x,-(nowPage)*pageDistance), 
+					new Vector2(oldAnchoredPosition.x,-(nowPage)*pageDistance+oldAnchoredPosition.y), 
 					moveSpeed*Time.deltaTime);
 			}
 		}
