@@ -66,6 +66,10 @@ public class CargoBox : MonoBehaviour
     [ContextMenu("Reset")]
     public void Reset()
     {
+        if (!Application.isPlaying)
+        {
+            return;
+        }
         // Detaches the box to the parent of its root object and keeps its world pose.
         transform.SetParent(transform.root.parent, true);
         // The Rigidbody is removed 2 seconds later, giving the box time to settle.
