@@ -29,6 +29,7 @@ public class CrowdSpawner : MonoBehaviour
 		spawnedObjects.Clear();
 
 		List<int> spawnedIndices = new List<int>();
+		int spawnPointCount = transform.childCount;
 		for(int x = 0; x < sizeOfCrowd; ++x)
 		{
 			if(x > transform.childCount)
@@ -36,11 +37,11 @@ public class CrowdSpawner : MonoBehaviour
 				spawnedIndices.Clear();
 			}
 
-			// New members become children, so childCount grows and later picks can land on earlier
-			// members. With no children, GetChild fails.
-			int spawnOnIndex = Random.Range(0, transform.childCount); // Select a random place
+			// Picks only use the children that existed before any member was added. With no children,
+			// GetChild fails.
+			int spawnOnIndex = Random.Range(0, spawnPointCount); // Select a random place
 			while(spawnedIndices.Contains(spawnOnIndex))
-				spawnOnIndex = Random.Range(0, transform.childCount);
+				spawnOnIndex = Random.Range(0, spawnPointCount);
 
 			GameObject crowdMember = (GameObject)Instantiate(options[selectedOption]);
 			// The offset is 0 to 20 units on positive x and z only. For example, a value of 0.5
