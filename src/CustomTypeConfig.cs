@@ -45,7 +45,7 @@ public class CustomTypeConfig
             //只有不是选择到当前项，才需要隐藏按钮
             if (!contains && !string.IsNullOrEmpty(customTypes[i].customButtonTweenId))
             {
-                AddToList(ref showPanelTweenIds, ref hidePanelTweenIds, !contains, customTypes[i].customButtonTweenId);
+                AddToList(ref showPanelTweenIds, ref hidePanelTweenIds, contains, customTypes[i].customButtonTweenId);
             }
         }
         ThreeStateButton.SetChoosed(choosedButtons, true);
