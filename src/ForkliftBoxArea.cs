@@ -278,12 +278,12 @@ public class ForkliftBoxArea : MonoBehaviour
 		
 		for(int i=0; i<this.forkliftBox.Count;i++)
 		{
-			// Boxes are placed in list order, so positions needs at least as many entries as
-			// forkliftBox.
-			if(forkliftBox[i]!=null&&positions[i]!=null)
+			// Boxes are placed in list order and wrap back to positions[0] once the slots run
+			// out, as in OnTriggerEnter.
+			if(forkliftBox[i]!=null&&positions.Length>0&&positions[i%positions.Length]!=null)
 			{
-				forkliftBox[i].transform.position = positions[i].position;
-				forkliftBox[i].transform.rotation = positions[i].rotation;
+				forkliftBox[i].transform.position = positions[i%positions.Length].position;
+				forkliftBox[i].transform.rotation = positions[i%positions.Length].rotation;
 			}
 		
 		}
