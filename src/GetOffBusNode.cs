@@ -73,8 +73,8 @@ public class GetOffBusNode : MissionNode {
         milaTor.Widget.UITween.HideTween("OpenBackDoor", true);
         info = obj.GetComponent<BusRoadInfo>();
         CreatePeople();
+        if (getOutList.Count == 0) return;
 
-        // Index 0 requires at least one passenger; with nobody aboard this list is empty.
         getOutList[nowindex].transform.position = info.getOffPointList[0].position;
         getOutList[nowindex].transform.rotation = info.getOffPointList[0].rotation;
 		getOutList[nowindex].transform.localScale = Vector3.one;

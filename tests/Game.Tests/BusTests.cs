@@ -79,6 +79,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AStopReachedWithNobodyAboardEndsItsStep()
+        {
+            var bus = Rig.Prefab(Bus);
+            Rig.Play(step => Rig.Bring(step, 4, bus), step =>
+            {
+                var off = step.AddComponent<GetOffBusNode>();
+                off.parkAre = Rig.Park("Stop", step.transform, Vector3.zero);
+                off.peoplePositions = Spots(step.transform, new Vector3(5, 0, 1));
+                off.busStation = Host.GameScenes.Part("Station", step.transform);
+            }, Levels.Success);
+            Player.Run(0.5f);
+            var off = Object.FindObjectOfType<GetOffBusNode>();
+
+            Rig.Enter(off.parkAre, Object.FindObjectOfType<CarMachineCtrl>());
+            Player.Run(6f);
+
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+            Assert.False(off.parkAre.gameObject.activeSelf);
+            Assert.True(CarParkGameRule.single.uiCtrl.GetNowModeUI().win.activeSelf);
+        }
+
+        [Fact]
         public void AtABusStopThePassengersLeaveOneByOneWithTheDoorPanelAwayUntilTheLastIsOut()
         {
             Rig.Play(Rig.Wait);
