@@ -182,9 +182,9 @@ public class ItemFollowSpline : MonoBehaviour
 
             Dir = dir;
            
-            // With Clamp the path counts as finished at TF 0.99, so overEvents fires a little
-            // before the exact end.
-            if (Clamping == CurvyClamping.Clamp && mTF >= 0.99f)
+            // With Clamp the path counts as finished at TF 0.99 (or 0.01 when moving backward),
+            // so overEvents fires a little before the exact end.
+            if (Clamping == CurvyClamping.Clamp && (Forward ? mTF >= 0.99f : mTF <= 1f - 0.99f))
             {
                 MoveOver();
             }
