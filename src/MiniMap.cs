@@ -212,6 +212,7 @@ public class MiniMap : MonoBehaviour,IPointerDownHandler {
         miniMapKuai.inMiniMapUI.rectTransform.sizeDelta = new Vector2(miniMapKuai.size,miniMapKuai.size);
         newPoiont.transform.localScale = Vector3.one;
         newPoiont.transform.localPosition = new Vector3(miniMapKuai.transform.position.x , miniMapKuai.transform.position.z, 0);
+        miniMapKuai.inMiniMapUI.rectTransform.anchoredPosition = centeroffset + new Vector2(miniMapKuai.transform.position.x, miniMapKuai.transform.position.z) * scale;
         newPoiont.transform.localEulerAngles = new Vector3(0, 0, -miniMapKuai.transform.eulerAngles.y);
         // Tiles come first among the map's children, so they draw behind the markers added later.
         newPoiont.transform.SetAsFirstSibling();
