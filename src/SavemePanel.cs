@@ -105,9 +105,13 @@ public class SavemePanel : MonoBehaviour {
             });
         }
         else {
-            // No usable option, so the cancel runs at once; the time scale set above is not
+            // No usable option, so the cancel runs at once; the time scale set above is
             // restored here.
             UnlockTypePanel.InvokeAction(cancelAction);
+            if (setTimeScale)
+            {
+                TimeManager.scale = 1;
+            }
         }
 	}
 
