@@ -73,8 +73,8 @@ public class ScaleLocalItem : JointItem
 		[ContextMenu("CaculateUnitLength")]
         public void CaculateUnitLength()
         {
-			// This reads transform, not itemRoot.
-			actionCurrentValue = transform.localScale;
+			// This reads itemRoot, the same transform that SetCurrentValue scales.
+			actionCurrentValue = itemRoot.localScale;
           // Skipped when the current value is zero, to avoid dividing by zero.
           if (Mathf.Abs (  GetCurrentValue () )> float.Epsilon) {
             unitLength = GetDistance() / GetCurrentValue();
