@@ -559,9 +559,9 @@ public class SmoothFollow : MonoBehaviour
             {
                 touchRotate = transform.FindChild("TouchRotate");
             }
-            else
+            else if (target)
             {
-                // Throws with no target, because unlike Update this method doesn't check for one.
+                // Skipped with no target, as Update also checks for one.
                 touchRotate.transform.position = target.transform.position;
             }
             //如果视觉角度没有改变.
