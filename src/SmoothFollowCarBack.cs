@@ -36,7 +36,8 @@ public class SmoothFollowCarBack : MonoBehaviour {
 	}
 
 	void Init () {
-		target = smoothFollowCamera.target;
+		tempTarget = smoothFollowCamera.target;
+		target = UseBackCamera() ? tempTarget : null;
 	}
 
 	Transform tempTarget;
