@@ -50,7 +50,9 @@ public class UIContrMover : MonoBehaviour
     {
         if (!canUse)
         {
-            yield return null;
+            yield return new WaitForSeconds(dtime);
+            StartCoroutine("DOUpdate");
+            yield break;
         }
         FreshPosition();
         yield return new WaitForSeconds(dtime);
