@@ -230,7 +230,7 @@ public class VehiclePathAI : MonoBehaviour
         // Reached when distance equals the total, so the end of the last spline is returned.
         index = pathSplines.Count - 1;
 
-        distance = Mathf.Clamp(distance, 0, pathSplines[pathSplines.Count - 1].Length);
+        distance = backwardFlagList[index] ? 0 : pathSplines[index].Length;
         return pathSplines[pathSplines.Count - 1].InterpolateByDistance(distance);
     }
     public Vector3 GetForwardDirectionInPathByDistance(float distance, float defaultMaxOffsetLength = 0.2f)
@@ -254,9 +254,8 @@ public class VehiclePathAI : MonoBehaviour
     }
 
     /// <summary>
-    /// Distance is capped at the offset length, so sampling stays near the segment's entry.
-    /// anotherDis lies past the spline end; InterpolateByDistance's handling of that sets the
-    /// result.
+    /// Distance is pulled back from the spline end by the offset length, so both samples stay on
+    /// the spline. anotherDis lies the offset length further along the direction of travel.
     /// </summary>
     public Vector3 GetForwardDirectionInSplineByDistance(CurvySpline path, bool backwardFlag, float distance, float defaultMaxOffsetLength = 0.2f)
     {
@@ -266,13 +265,13 @@ public class VehiclePathAI : MonoBehaviour
         }
 
 
-        if (distance > defaultMaxOffsetLength)
+        if (distance > path.Length - defaultMaxOffsetLength)
         {
-            distance = defaultMaxOffsetLength;
+            distance = path.Length - defaultMaxOffsetLength;
         }
 
 
-        float anotherDis = distance + path.Length;
+        float anotherDis = distance + defaultMaxOffsetLength;
         if (backwardFlag)
         {
             return (path.InterpolateByDistance(path.Length - distance) - path.InterpolateByDistance(path.Length - anotherDis)).normalized;

@@ -106,6 +106,28 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void APathAiHeadsTheCarAlongABendingSplineAndStopsAtItsEnd()
+        {
+            var car = Host.GameScenes.Part<VehiclePathAI>("Car");
+            var road = Rig.Road("Bend", Vector3.zero, 3, 10, false);
+            road.ControlPoints[2].transform.position = new Vector3(10, 0, 10);
+            car.pathSplines.Add(road);
+            car.backwardFlagList.Add(false);
+            car.maxMoveSpeed = 5;
+            car.moveSpeedAccelerate = 100;
+            car.rotationLerpValue = 10;
+            Player.Step();
+
+            car.BeginAction(() => { });
+            Player.Run(1f);
+            Assert.True(Vector3.Angle(Vector3.forward, car.transform.forward) < 5);
+            Player.Run(4f);
+
+            Assert.False(car.inAction);
+            Assert.True(Vector3.Distance(new Vector3(10, 0, 10), car.transform.position) < 0.1f);
+        }
+
+        [Fact]
         public void APositionAiSteersTheCarThroughItsPointsAndStopsAtTheLast()
         {
             var car = new GameObject("AiCar", typeof(Rigidbody)).AddComponent<RCCCarControllerV2>();
