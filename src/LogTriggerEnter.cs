@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class triggrttrrtrt : MonoBehaviour {
+public class LogTriggerEnter : MonoBehaviour {
 
 
 	/// <summary>

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class setrssss : MonoBehaviour {
+public class SetResolutionBySize : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		float screenSize = Mathf.Sqrt (Screen.width*Screen.width + Screen.height*Screen.height); // monitor size in pixels
