@@ -105,13 +105,9 @@ public class SavemePanel : MonoBehaviour {
             });
         }
         else {
-            // No usable option, so the cancel runs at once; the time scale set above is
-            // restored here.
-            UnlockTypePanel.InvokeAction(cancelAction);
-            if (setTimeScale)
-            {
-                TimeManager.scale = 1;
-            }
+            // No usable option, so the cancel runs at once, and it restores the time scale set
+            // above.
+            DelayCancelAction();
         }
 	}
 
