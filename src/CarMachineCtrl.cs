@@ -229,6 +229,7 @@ public class CarMachineCtrl : VehicleMachineCtrl
             ui.audioButton.ChangeToSelect();
             ui.audioMusicText.gameObject.SetActive(true);
             ui.audioMusicText.text = a.ToUpper();
+            radioui.StartPlay();
         }
     }
 

@@ -153,14 +153,12 @@ public class CarParkGameRule : MonoBehaviour
     public void OnGameEnd()
     {
         gameState = GameState.stop;
-        // The playlist pause and the clock stop run only when at least one listener is subscribed
-        // to OnGameEnded; with no subscribers only gameState changes.
         if (OnGameEnded != null)
         {
             OnGameEnded();
-            MasterAudio.PauseAllPlaylists();
-            decreaseTime = false;
         }
+        MasterAudio.PauseAllPlaylists();
+        decreaseTime = false;
     }
 
     void Awake()
@@ -683,8 +681,8 @@ public class CarParkGameRule : MonoBehaviour
             // win flow.
             if (currentCareerWave != missionData.waveCount)
             {
-                LoadCareerMission(false);
                 RatemeLevelHandler.Instance.CompleteLevelWithoutDialog(levelData.Key);
+                LoadCareerMission(false);
                 return;
             }
             missionData.isCompleted = true;

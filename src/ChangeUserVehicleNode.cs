@@ -53,7 +53,7 @@ public class ChangeUserVehicleNode : MissionNode
 			// A body attached to the car unloaded from the plane is released as well.
 			if(obj.GetComponent<PartyBus>().nowConnetBody!=null)
 			{
-				obj.GetComponent<PartyBus>().nowConnetBody.GetComponent<VehicleMachineCtrl>().SetFreesed();
+				obj.GetComponent<PartyBus>().nowConnetBody.GetComponent<VehicleMachineCtrl>().SetFreesed(null, false);
 			}
 
 		}

@@ -313,9 +313,7 @@ public class CraneTruckMachineCtrl : VehicleMachineCtrl
                 }
             }
         }
-        // This uses TransformDirection, while the check above uses InverseTransformDirection, so
-        // the two z values are measured in different spaces.
-        if (Mathf.Abs(transform.TransformDirection(GetComponent<Rigidbody>().velocity).z) > 2)
+        if (Mathf.Abs(transform.InverseTransformDirection(GetComponent<Rigidbody>().velocity).z) > 2)
         {
             canBreak = true;
         }

@@ -84,14 +84,13 @@ public class ForkliftMachineCtrl : VehicleMachineCtrl
 
     /// <summary>
     /// Hides and destroys the separately instantiated UI, which is not a child of this object.
-    /// Destroy is given the component rather than its GameObject.
     /// </summary>
     private void OnDestroy()
     {
         if (ui != null)
         {
             ui.gameObject.SetActive(false);
-            Destroy(ui);
+            Destroy(ui.gameObject);
         }
     }
 
@@ -278,8 +277,7 @@ public class ForkliftMachineCtrl : VehicleMachineCtrl
                 }
             }
         }
-        // Re-arming uses a world-space z, while the check above uses a local one.
-        if (Mathf.Abs(transform.TransformDirection(Rigid.velocity).z) > 2)
+        if (Mathf.Abs(transform.InverseTransformDirection(Rigid.velocity).z) > 2)
         {
             canBreak = true;
         }

@@ -18,9 +18,7 @@ public class PrePutObj : MissionNode {
 
 	public override void MissionInit () {
 		base.MissionInit ();
-        // Only the truck flag schedules SetParent, so the plane branch inside runs only when both
-        // flags are set.
-        if(isOnTruck){
+        if(isOnTruck || isOnPlane){
             Invoke("SetParent", 0.1f);
         }
     }

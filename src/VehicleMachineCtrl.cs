@@ -123,9 +123,9 @@ public class VehicleMachineCtrl : MonoBehaviour {
             rigidbody.velocity = Vector3.zero;
             rigidbody.angularVelocity = Vector3.zero;
             rigidbody.isKinematic = true;
-            // The mass is saved before being overwritten so release can restore it; freezing twice
-            // in a row would save 1 as the old mass.
-            oldMass = rigidbody.mass;
+            // The mass is saved before being overwritten so release can restore it; a second freeze
+            // finds mass 1 and keeps the mass saved by the first.
+            if (rigidbody.mass != 1) oldMass = rigidbody.mass;
             rigidbody.mass = 1;
             if (parent != null) {
                 transform.parent = parent;

@@ -110,6 +110,8 @@ namespace Game.Tests
             Player.Run(1.5f);
             var saveme = rule.uiCtrl.savemePanel;
             Assert.Equal(money > 0 || adReady, saveme.gameObject.activeSelf);
+            Assert.Equal(PlaylistController.PlaylistStates.Paused, MasterAudio.OnlyPlaylistController.PlaylistState);
+            Assert.False(rule.decreaseTime);
 
             if (choice != null) Levels.Click(saveme, choice);
             Player.Run(7);

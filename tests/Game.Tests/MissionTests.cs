@@ -44,6 +44,7 @@ namespace Game.Tests
             Player.Run(4);
 
             Assert.True(hud.win.activeSelf);
+            Assert.All(new[] { 1, 2, 3 }, i => Assert.Equal(1, PlayerPrefs.GetInt("RatemeCompleted_ForkliftCareer_Level1_Wave" + i)));
             Assert.Equal(before + 3 * 300 + 1000, Main.Sington().GetUserData().money);
             Assert.True(rule.missionData.isCompleted);
             Assert.True("ForkliftCareer_Level2".TryGetCustom<GDEForkLiftCareerData>().isunlock);
@@ -54,6 +55,24 @@ namespace Game.Tests
             Assert.Same(rule, CarParkGameRule.single);
             Assert.Equal(2, rule.modeData.nowlevel);
             Assert.Equal("ForkliftCareer_Level2_Wave1(Clone)", rule.levelInstantiateItem.name);
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
+        public void TheNextCareerLevelTakesTheForkliftAwayWithItsPanel()
+        {
+            Levels.Register(Levels.Path(Career, "ForkliftCareer_Level2"));
+            Levels.Register(Levels.Path(Career, "ForkliftCareer_Level2_Wave1"), Levels.Start);
+            var wave = new Action<GameObject>[] { Levels.Start, Levels.Success };
+            var rule = PlayCareer(new Action<GameObject>[] { Levels.Start, step => Rig.Bring(step, 1), Levels.Success }, wave, wave);
+            Player.Run(10);
+            var panel = UnityEngine.Object.FindObjectOfType<ForkliftUI>().gameObject;
+
+            Levels.Click(rule.uiCtrl.GetNowModeUI(), "Win/WinOverButton/Next");
+            Player.Run(1);
+
+            Assert.Null(UserVehicles.GetSington().GetVehicleByName("Forklift"));
+            Assert.True(panel == null);
             Assert.Empty(Errors);
         }
     }

@@ -49,8 +49,10 @@ namespace Game.Tests
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 
-        [Fact]
-        public void APrePutStepLoadsItsObjectOnTheNearestTruckBody()
+        [Theory]
+        [InlineData(false, "Body1")]
+        [InlineData(true, "Plane")]
+        public void APrePutStepLoadsItsObjectOnTheNearestTruckBodyOrPlane(bool onPlane, string carrier)
         {
             Rig.Play(step =>
             {
@@ -60,14 +62,17 @@ namespace Game.Tests
                     body.transform.SetParent(step.transform, false);
                     body.pos = new Vector3(0, 0, 20 * i);
                 }
+                if (onPlane) Host.GameScenes.Plane("Plane").transform.SetParent(step.transform, false);
                 var put = step.AddComponent<PrePutObj>();
+                put.isOnTruck = !onPlane;
+                put.isOnPlane = onPlane;
                 put.obj = Host.GameScenes.Part("Crate", step.transform);
                 put.obj.transform.localPosition = new Vector3(0, 2, 18);
             }, Rig.Wait);
 
             Player.Run(0.5f);
 
-            Assert.StartsWith("Body1", GameObject.Find("Crate").transform.parent.name);
+            Assert.StartsWith(carrier, GameObject.Find("Crate").transform.parent.name);
         }
     }
 }

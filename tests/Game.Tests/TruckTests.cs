@@ -56,6 +56,54 @@ namespace Game.Tests
         }
 
         [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AVehicleParkedOnACarrierAndDrivenOffKeepsItsOwnMass(bool onPlane)
+        {
+            var prefab = Rig.Prefab(() => Host.GameScenes.Car("Truck"));
+            Rig.Play(step => Rig.Bring(step, 4, prefab), step =>
+            {
+                if (!onPlane) { step.AddComponent<NoUseNode>(); return; }
+                var hook = step.AddComponent<GetBodyNode>();
+                hook.parkAre = Rig.Park("HookArea", step.transform, new Vector3(0, 0, -6));
+                Host.GameScenes.TruckBody("Trailer").transform.SetParent(step.transform, false);
+            }, step =>
+            {
+                Component carrier = onPlane ? (Component)Host.GameScenes.Plane("Plane") : Host.GameScenes.TruckBody("CarCarrier");
+                carrier.transform.SetParent(step.transform, false);
+                carrier.GetComponent<ContainInfo>().cellPosition = new[] { carrier.transform };
+                var park = step.AddComponent<ParkVehicleNode>();
+                park.parckAre = Rig.Park("Deck", step.transform, Vector3.zero);
+                park.parkOKEvent = park.parckAre.gameObject.AddComponent<ParkOKEvent>();
+                park.isOnGround = false;
+                park.isOnTruck = !onPlane;
+                park.isOnPlane = onPlane;
+            }, step =>
+            {
+                var drive = step.AddComponent<ChangeUserVehicleNode>();
+                drive.isFromPlane = onPlane;
+                drive.isFromTruck = !onPlane;
+            }, Rig.Wait);
+            Player.Run(1f);
+            var truck = Object.FindObjectOfType<CarMachineCtrl>();
+            if (onPlane) Rig.Enter(Object.FindObjectOfType<GetBodyNode>().parkAre, truck);
+            Player.Run(1.5f);
+            Rig.Enter(Object.FindObjectOfType<ParkVehicleNode>().parckAre, truck);
+            Player.Run(3f);
+
+            Assert.Same(truck.gameObject, UserVehicles.GetSington().nowUserCar);
+            Assert.False(truck.Rigid.isKinematic);
+            Assert.Equal(2000f, truck.Rigid.mass);
+            if (onPlane)
+            {
+                var trailer = truck.GetComponent<PartyBus>().nowConnetBody.GetComponent<Rigidbody>();
+                Assert.False(trailer.isKinematic);
+                Assert.Equal(2000f, trailer.mass);
+            }
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
+        [Theory]
         [InlineData(true, 1f)]
         [InlineData(false, 2000f)]
         public void AFreezeStepLocksTheTruckBodyAndAnUnfreezeStepLetsItRoll(bool freeze, float mass)

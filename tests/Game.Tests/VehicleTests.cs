@@ -120,6 +120,13 @@ namespace Game.Tests
             Assert.Contains("TruckSiren", MasterAudio.PlayedSounds);
             Rig.Press(ui.audioButton);
             Assert.Equal("COUNTRY", ui.audioMusicText.text);
+            if (!crane)
+            {
+                var bar = ((CarMachineCtrl)vehicle).radioui.bars[0];
+                float height = bar.sizeDelta.y;
+                Player.Run(0.1f);
+                Assert.NotEqual(height, bar.sizeDelta.y);
+            }
             Rig.Press(ui.audioButton);
             Assert.False(ui.audioMusicText.gameObject.activeSelf);
             ui.cameraButton.onClick.Invoke();
@@ -156,6 +163,39 @@ namespace Game.Tests
             Assert.Equal("Normal", Rig.Sprite(ui.engineButton));
             Rig.Press(ui.audioButton);
             Assert.Equal("COUNTRY", ui.audioMusicText.text);
+            Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TheBrakeSoundPlaysWhenAVehicleHeadingAtAnAngleBrakesToAStop(bool crane)
+        {
+            var prefab = Rig.Prefab<VehicleMachineCtrl>(() =>
+            {
+                if (crane)
+                {
+                    var truck = Host.GameScenes.CraneTruck("ConstructionCrane");
+                    truck.breakSoundClip = new AudioClip("Brake");
+                    return truck;
+                }
+                var lift = Host.GameScenes.Forklift("Forklift");
+                lift.breakSoundClip = new AudioClip("Brake");
+                return lift;
+            });
+            Rig.Play(step =>
+            {
+                step.transform.eulerAngles = new Vector3(0, 45, 0);
+                Rig.Bring(step, 4, prefab);
+            }, Rig.Wait);
+            Player.Run(0.5f);
+            CnInputManager.SetAxis("Vertical", 1);
+            Player.Run(1f);
+            CnInputManager.SetAxis("Vertical", 0);
+            CnInputManager.SetAxis("Jump", 1);
+            Player.Run(1.5f);
+
+            Assert.True(UserVehicles.GetSington().nowUserCar.transform.Find("breakSound").GetComponent<AudioSource>().isPlaying);
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
         }
 
