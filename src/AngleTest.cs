@@ -24,10 +24,12 @@ public class AngleTest : MonoBehaviour {
 
     float angle_360(Vector3 from_, Vector3 to_)
     {
-        // Vector3.Angle never goes above 180 degrees, so the result does not distinguish left from
-        // right.
+        // Vector3.Angle never goes above 180 degrees; the cross product's y tells a turn to the
+        // left, counted as 360 minus the angle, so the result runs 0 to 360.
         Vector3 v3 = Vector3.Cross(from_, to_);
         float angle = Vector3.Angle(from_, to_);
+        if (v3.y < 0)
+            return 360 - angle;
         return angle;
     }
 }

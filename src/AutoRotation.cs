@@ -63,7 +63,7 @@ public class AutoRotation : MonoBehaviour
         if (flag)
         {
             // Starts from the current pose so enabling the script doesn't make the object jump.
-            angle = transform.eulerAngles;
+            angle = transform.localEulerAngles;
             ClampAngle();
             nowAngle = angle;
         }

@@ -102,9 +102,8 @@ public class LevelSelectRewardTypes : AnalyticsEvent
 		Debug.Log(GetType().Name + " On Reward :" + item.Key);
 		Sprite iconSprite = UnlockTypePanel.GetIcon(item.firstPurchaseIcon);
 		string info = item.info;
-		if (item.itemType.Key == GDEItemTypeDataKeys.CashPack.ToString() || item.itemType.Key == GDEItemTypeDataKeys.GoldPack.ToString())
+		if (item.itemType.Key == GDEItemTypeDataKeys.CashPack.ToString() || item.itemType.Key == GDEItemTypeDataKeys.GoldPack.ToString() || item.itemType.Key == GDEItemTypeDataKeys.TokenKeyPack.ToString())
 		{
-			// The outer condition admits only cash and gold packs, so this is always false here.
 			bool isTokenKeys = item.itemType.Key == GDEItemTypeDataKeys.TokenKeyPack.ToString();
 			bool isGoldMoney = item.itemType.Key == GDEItemTypeDataKeys.GoldPack.ToString();
 			FinalPosition.PositionType positionType = isTokenKeys ? FinalPosition.PositionType.shop_key : isGoldMoney ? FinalPosition.PositionType.shop_gold : FinalPosition.PositionType.shop_cash;
@@ -114,7 +113,7 @@ public class LevelSelectRewardTypes : AnalyticsEvent
 				{
 					// Currency is granted only after the claim dialog and the reward animation
 					// have both finished.
-					Main.EarnMoney(item.coin, true, isGoldMoney, isTokenKeys);
+					Main.EarnMoney(isTokenKeys ? item.tokenKey : isGoldMoney ? item.gold : item.coin, true, isGoldMoney, isTokenKeys);
 					callback();
 				}
 				);

@@ -130,11 +130,11 @@ public class RandomCheckPoint : MonoBehaviour {
 			                                 (next.transform.position.y - start.transform.position.y) / number,
 			                                 (next.transform.position.z - start.transform.position.z) / number);
 
-			// Euler angles are stepped per axis, so a turn across 0/360 degrees goes round the
-			// long way.
-			Vector3 smallRotaStep = new Vector3 ((next.transform.eulerAngles.x - start.transform.eulerAngles.x) / number, 
-			                                     (next.transform.eulerAngles.y - start.transform.eulerAngles.y) / number,
-			                                     (next.transform.eulerAngles.z - start.transform.eulerAngles.z) / number);
+			// Euler angles are stepped per axis by the shortest turn, so a turn across 0/360
+			// degrees goes the short way.
+			Vector3 smallRotaStep = new Vector3 (Mathf.DeltaAngle(start.transform.eulerAngles.x, next.transform.eulerAngles.x) / number, 
+			                                     Mathf.DeltaAngle(start.transform.eulerAngles.y, next.transform.eulerAngles.y) / number,
+			                                     Mathf.DeltaAngle(start.transform.eulerAngles.z, next.transform.eulerAngles.z) / number);
 			
 			for (int i=0; i<number; i++) {
 				GameObject ring = GameObject.Instantiate(smallRingPrefab) as GameObject;

@@ -56,13 +56,12 @@ public class SelectorTransformCondition : SelectorCondition
         }
     }
     /// <summary>
-    /// Reads world rotation despite the name; euler angles come back in 0..360, so -90 is reported
-    /// as 270.
+    /// Euler angles come back in 0..360, so -90 is reported as 270.
     /// </summary>
     [ContextMenu("CullTranformLocalRotationX")]
     public void CullTranformLocalRotationX(){
         for (int i = 0; i < targetSelector.results.Count; i++) {
-            if (!CompareFloat (targetSelector.results [i].transform.rotation.eulerAngles.x, targetValue, flag)) {
+            if (!CompareFloat (targetSelector.results [i].transform.localEulerAngles.x, targetValue, flag)) {
                 targetSelector.results.RemoveAt (i);
                 i--;
             }
@@ -71,7 +70,7 @@ public class SelectorTransformCondition : SelectorCondition
     [ContextMenu("CullTranformLocalRotationY")]
     public void CullTranformLocalRotationY(){
         for (int i = 0; i < targetSelector.results.Count; i++) {
-            if (!CompareFloat (targetSelector.results [i].transform.rotation.eulerAngles.y, targetValue, flag)) {
+            if (!CompareFloat (targetSelector.results [i].transform.localEulerAngles.y, targetValue, flag)) {
                 targetSelector.results.RemoveAt (i);
                 i--;
             }
@@ -80,7 +79,7 @@ public class SelectorTransformCondition : SelectorCondition
     [ContextMenu("CullTranformLocalRotationZ")]
     public void CullTranformLocalRotationZ(){
         for (int i = 0; i < targetSelector.results.Count; i++) {
-            if (!CompareFloat (targetSelector.results [i].transform.rotation.eulerAngles.z, targetValue, flag)) {
+            if (!CompareFloat (targetSelector.results [i].transform.localEulerAngles.z, targetValue, flag)) {
                 targetSelector.results.RemoveAt (i);
                 i--;
             }

@@ -90,7 +90,7 @@ public class ItemsLayout{
 
 	/// <summary>
 	/// Picks the first layout whose icon slot count equals the item icon count, hides the others
-	/// and fills it in. With no match, layout stays null and is still used after logging.
+	/// and fills it in. With no match, all are hidden and null is returned after logging.
 	/// </summary>
 	public static T SetItemLayout<T>(System.Collections.Generic.List<T> layouts, System.Collections.Generic.List<GameDataEditor.GDEUnLockItemData> items) where T : ItemsLayout{
 		if(layouts.Count == 0){
@@ -113,6 +113,9 @@ public class ItemsLayout{
 			if(!flag){
 				layouts[i].ToggleLayout(flag);
 			}
+		}
+		if(layout == null){
+			return null;
 		}
 		layout.ToggleLayout(true);
 		layout.SetIcons(icons);
@@ -176,6 +179,9 @@ public class SpecialOfferItemsLayout : ItemsLayout{
 			return;
 		}
 		SpecialOfferItemsLayout layout = ItemsLayout.SetItemLayout(layouts, offer.items);
+		if(layout == null){
+			return;
+		}
 		float oldPriceValue = GetOldPrices(offer);
 		if(layout.oldPriceText != null)
 			layout.oldPriceText.text = UnlockTypePanel.GetUsdPriceString(oldPriceValue);

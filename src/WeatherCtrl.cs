@@ -17,12 +17,13 @@ public class WeatherCtrl : MonoBehaviour
         // Sky exposure drops as the weather worsens: normal 1.73, light snow 1.15, heavy snow
         // 0.83.
         sky.SetFloat("_Exposure", 1.73f);
+        snow1.SetActive(false);
+        snow2.SetActive(false);
     }
 
     public void SetSmallSnow()
     {
         sky.SetFloat("_Exposure", 1.15f);
-        // The snow objects are only ever switched on here. SetNormal does not switch them off.
         snow1.SetActive(true);
     }
 

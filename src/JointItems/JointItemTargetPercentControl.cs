@@ -60,8 +60,7 @@ namespace JointItems
         [ContextMenu("SetTargetPercentValue")]
         public void SetTargetPercentValue()
         {
-            // This re-sends currentPercentValue, the last applied value, not targetPercentValue.
-            SetTargetPercentValue(currentPercentValue, immediatelyFlag);
+            SetTargetPercentValue(targetPercentValue, immediatelyFlag);
         }
 
 		public void SetTargetPercentValue(float percent,bool immediately=false){

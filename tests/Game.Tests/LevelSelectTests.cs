@@ -154,6 +154,36 @@ namespace Game.Tests
             Assert.Empty(Errors);
         }
 
+        [Fact]
+        public void AGoldPackLevelRewardPaysItsGold()
+        {
+            var level = Level("Forklift_Level2");
+            level.isunlock = true;
+            level.isCompleted = true;
+            level.levelRewardItems[0] = "goldPackUnlock1".TryGetCustom<GDEUnLockItemData>();
+            level.Set_levelRewardItems();
+            var claim = OpenLevelSelect().levelReward.claimDialog;
+            int gold = Main.Sington().GetUserData().gold;
+
+            Click(claim, "Claim");
+
+            Assert.Equal(gold + 50, Main.Sington().GetUserData().gold);
+            Assert.Empty(Errors);
+        }
+
+        [Fact]
+        public void ALevelRewardWithNoLayoutForItsItemCountShowsNone()
+        {
+            var level = Level("Forklift_Level2");
+            level.levelRewardItems.Add("goldPackUnlock1".TryGetCustom<GDEUnLockItemData>());
+            level.Set_levelRewardItems();
+
+            var select = OpenLevelSelect();
+
+            Assert.False(select.levelGroups[0].items[1].itemLayout[0].layoutRoot.activeSelf);
+            Assert.Empty(Errors);
+        }
+
         [Theory]
         [InlineData(1, 2000)]
         [InlineData(0, 500)]

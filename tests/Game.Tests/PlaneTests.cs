@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
@@ -55,6 +56,27 @@ namespace Game.Tests
             Assert.Equal(1, rule.ingameMission.completeMissionNumber);
             Assert.InRange(rule.time, 44.8f, 45f);
             Assert.True(Errors.Count == 0, string.Join("\n", Errors));
+        }
+
+        [Fact]
+        public void TheSmallRingsBeforeACheckpointAcrossNorthTurnTheShortWay()
+        {
+            var plane = PlayPlane(step => step.AddComponent<DelayMission>().delayTime = 1, step =>
+            {
+                var mode = step.AddComponent<PlaneMode>();
+                mode.MinDiatance = mode.MaxDiatance = 200;
+                mode.randomRingAdder = Host.GameScenes.Part<RandomCheckPoint>("Rings", step.transform);
+                mode.randomRingAdder.ringPrefab = Rig.Ring("Ring");
+                mode.randomRingAdder.smallRingPrefab = Rig.Ring("Star");
+            });
+            var road = CarParkGameRule.single.skyCurvy.roads[0].ControlPoints;
+            for (int i = 0; i < road.Count; i++) road[i].transform.eulerAngles = new Vector3(0, 90 * (i / 4 % 4), 0);
+            plane.transform.position = road[12].transform.position + Vector3.back * 60;
+            Player.Run(1f);
+
+            var stars = Object.FindObjectsOfType<Ring>().Where(ring => ring.name.StartsWith("Star(")).ToArray();
+            Assert.NotEmpty(stars);
+            Assert.All(stars, star => Assert.InRange(Mathf.DeltaAngle(270, star.transform.eulerAngles.y), 1f, 90f));
         }
 
         [Fact]

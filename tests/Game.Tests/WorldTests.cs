@@ -21,6 +21,7 @@ namespace Game.Tests
             weather.sky = new Material();
             weather.snow1 = Host.GameScenes.Part("Snow1");
             weather.snow1.SetActive(false);
+            weather.snow2 = Host.GameScenes.Part("Snow2");
             var lamp = Host.GameScenes.Part<BreakCollisionItem>("Lamp");
             var door = Host.GameScenes.Part<MeshRenderer>("ColorDoor");
             door.sharedMaterial = new Material();
@@ -40,6 +41,8 @@ namespace Game.Tests
             weather.SetSmallSnow();
             Assert.True(weather.snow1.activeSelf);
             Assert.Equal(1.15f, weather.sky.GetFloat("_Exposure"));
+            weather.SetNormal();
+            Assert.False(weather.snow1.activeSelf || weather.snow2.activeSelf);
             Player.Run(5.1f);
 
             Assert.True(lamp == null);
