@@ -367,10 +367,9 @@ public class CraneControl : MonoBehaviour
     public void CloseHandersFinish()
     {
         canControl = false;
+        GetComponent<RCCCarControllerV2>().canControl = true;
         if (closeHandersFinishAction != null)
         {
-            // Car driving is given back only when a callback was supplied.
-            GetComponent<RCCCarControllerV2>().canControl = true;
             closeHandersFinishAction();
         }
     }

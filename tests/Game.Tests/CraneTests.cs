@@ -111,6 +111,12 @@ namespace Game.Tests
 
             Assert.False(truck.craneControl.inOpenState);
             Assert.Equal("CarBack", CarParkGameRule.single.followCamera.nowFollowData.name);
+
+            truck.craneControl.OpenHanders();
+            Player.Run(4f);
+            truck.craneControl.CloseHanders();
+            Player.Run(4f);
+            Assert.True(truck.GetComponent<RCCCarControllerV2>().canControl);
         }
 
         [Fact]
